@@ -1,6 +1,6 @@
 using System;
 
-using renvaDex_com_Trace;
+using emFE_com_Trace;
 using obroBex;
 
 namespace evteLix

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Text;
-using renvaDex_com_Trace;
+using emFE_com_Trace;
 using obroBex;
 
 namespace evteLix

@@ -4,13 +4,13 @@ using System.Globalization;
 using System.IO;
 
 using evteLix;
-using renvaDex_com_License;
-using renvaDex_com_Message;
-using renvaDex_com_Trace;
+using emFE_com_License;
+using emFE_com_Message;
+using emFE_com_Trace;
 using talleLia;
 
-using renvaDex_api_Config;
-using renvaDex_api_InterfaceObj;
+using emFE_api_Config;
+using emFE_api_InterfaceObj;
 
 
 namespace dalbeRel
