@@ -321,7 +321,7 @@ namespace emFE_api_Client
 				if (iRtn != 0) return iRtn;
 
 				// Keep側設定ファイル取得
-				if (config.FileMoveMethod == CConfig.E_FileMoveMethod.MOV_COPY
+				if (config.FileMoveMethod == CConfig.E_FileMoveMethod.Copy
 				    && config.IsFileRestoration == true)
 				{
 					iRtn = CS_ReadAnalysisData(keepFile, config.ObjExtensions,
@@ -609,7 +609,7 @@ namespace emFE_api_Client
                 ReportType reportType = new ReportType() { IsDebugReport = true };
                 // The debug report is always produced for setting No1, whatever setting the caller
                 // uses; outputPath is passed as given and not changed on return.
-                iRtn = serverObj.GetReports(E_SettingsID.No1, reportType, outputPath);
+                iRtn = serverObj.GetReports(E_SettingsID.Settings1, reportType, outputPath);
             }
             catch (RemotingException ex)
             {
@@ -1022,7 +1022,7 @@ namespace emFE_api_Client
 					fileInfoOpt.OpenReader(analyzeFile);
 					// Extensions are deduplicated by exact string, so entries differing only in
 					// case are kept separately.
-					while(fileInfoOpt.ReadFileInfo(ref fileInfo) == 1)
+					while(fileInfoOpt.ReadFileInfo(out fileInfo) == 1)
 					{
 						// 拡張子リスト検索
 						if(string.IsNullOrEmpty(fileInfo.Ext) == false && extList.ContainsKey(fileInfo.Ext) == false)
@@ -1477,7 +1477,7 @@ namespace emFE_api_Client
 					if(iRtn != 0) return iRtn;
 					// ReadFileInfo returns 1 for each record read; any other value ends the loop,
 					// so a read failure mid-file still returns 0 with partial totals.
-					while(fileInfoOpt.ReadFileInfo(ref fileInfo) == 1)
+					while(fileInfoOpt.ReadFileInfo(out fileInfo) == 1)
 					{
 						// Shortcut files are skipped entirely on the source side (nType 0) but are
 						// classified like any other file on the keep side.

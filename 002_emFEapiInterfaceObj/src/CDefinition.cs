@@ -20,8 +20,9 @@ namespace emFE_api_InterfaceObj
             // Shared for all users under the machine-wide application data folder, not a per-user
             // one. The work and log folders below are built under this path. Nothing here creates
             // the folder.
-            string appFolder = System.Environment.GetFolderPath(
-                            System.Environment.SpecialFolder.CommonApplicationData)
+            // %ProgramData% is the same folder on Windows; on Mono it moves the fixed /usr/share.
+            string appFolder = (System.Environment.GetEnvironmentVariable("ProgramData") ?? System.Environment.GetFolderPath(
+                            System.Environment.SpecialFolder.CommonApplicationData))
                             + "\\MeltaTra\\ecoMinder\\ecoMinderFE";
 
             return appFolder;

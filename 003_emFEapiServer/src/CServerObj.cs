@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using dalbeRel;
 
 namespace emFE_api_Server
 {
@@ -146,7 +147,7 @@ namespace emFE_api_Server
             // Only IDs from ID001 up to, but not including, ID002 pass this check, so every later
             // index into Configs or Results stays inside the range this check allows. The same
             // bounds test guards every per-ID method below.
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -162,7 +163,7 @@ namespace emFE_api_Server
             // Work is not run here. It is queued on the shared thread manager with a snapshot of
             // this ID's settings as read just now. The return value of AddQueue is passed straight
             // back.
-            iRet = m_threadManage.AddQueue(id, config.Configs[(int)id], dalbeRel.E_FunctionType.Analyze, dalbeRel.CThreadObj.E_ArrangeType.Restore, dalbeRel.E_ExecuteType.Immediately);
+            iRet = m_threadManage.AddQueue(id, config.Configs[(int)id], dalbeRel.E_FunctionType.Analyze, dalbeRel.CThreadObj.E_ArrangeType.None, dalbeRel.E_ExecuteType.Immediate);
             return iRet;
         }
 
@@ -177,7 +178,7 @@ namespace emFE_api_Server
         {
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "AnalyzeScheduling");
 
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -200,7 +201,7 @@ namespace emFE_api_Server
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "StopAnalize");
 
             // 引数チェック
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -238,7 +239,7 @@ namespace emFE_api_Server
         {
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "GetAnalyzeResult");
 
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 // The out paths are cleared on a bad ID so that callers never receive stale
@@ -288,7 +289,7 @@ namespace emFE_api_Server
             try
             {
                 // ID範囲チェック
-                if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || (int)emFE_api_InterfaceObj.E_SettingsID.ID002 <= (int)id)
+                if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || (int)emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= (int)id)
                 {
                     trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                     return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -313,34 +314,34 @@ namespace emFE_api_Server
                     // Each "Out" type stores one more day than its "In" type. With a boundary
                     // three days ago, an Out type stores PastVal 4 and an In type stores PastVal
                     // 3. DateCondition records which file date the age is measured against.
-                    case emFE_api_InterfaceObj.CConfig.E_FileType.LastVisitdateOut:           // 最終アクセス日(条件以外)
+                    case emFE_api_InterfaceObj.CConfig.E_FileType.NotAccess:           // 最終アクセス日(条件以外)
                         config.Configs[(int)id].PastVal = nToday + 1;
-                        config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Nocondition;
+                        config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Access;
                         break;
-                    case emFE_api_InterfaceObj.CConfig.E_FileType.LastVisitdateIn:            // 最終アクセス日(条件以内)
+                    case emFE_api_InterfaceObj.CConfig.E_FileType.Access:            // 最終アクセス日(条件以内)
                         config.Configs[(int)id].PastVal = nToday + 0;
-                        config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Nocondition;
+                        config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Access;
                         break;
-                    case emFE_api_InterfaceObj.CConfig.E_FileType.LastupdateOut:              // 更新日(条件以外)
+                    case emFE_api_InterfaceObj.CConfig.E_FileType.NotUpdate:              // 更新日(条件以外)
                         config.Configs[(int)id].PastVal = nToday + 1;
-                        config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Nowcondition;
+                        config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Update;
                         break;
-                    case emFE_api_InterfaceObj.CConfig.E_FileType.LastupdateIn:               // 更新日(条件以内)
+                    case emFE_api_InterfaceObj.CConfig.E_FileType.Update:               // 更新日(条件以内)
                         config.Configs[(int)id].PastVal = nToday + 0;
-                        config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Nowcondition;
+                        config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Update;
                         break;
-                    case emFE_api_InterfaceObj.CConfig.E_FileType.CreatedateOut:              // 作成日(条件以外)
+                    case emFE_api_InterfaceObj.CConfig.E_FileType.NotCreate:              // 作成日(条件以外)
                         config.Configs[(int)id].PastVal = nToday + 1;
-                        config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.CreateCondition;
+                        config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Create;
                         break;
-                    case emFE_api_InterfaceObj.CConfig.E_FileType.CreatedateIn:               // 作成日(条件以内)
+                    case emFE_api_InterfaceObj.CConfig.E_FileType.Create:               // 作成日(条件以内)
                         config.Configs[(int)id].PastVal = nToday + 0;
-                        config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.CreateCondition;
+                        config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Create;
                         break;
                 }
-                // TermVal is set to User so that the PastVal written above is used as a
-                // user-chosen period.
-                config.Configs[(int)id].TermVal = emFE_api_InterfaceObj.CConfig.E_TermVal.User;
+                // TermVal is set to Day so that the PastVal written above is used as a period in
+                // days.
+                config.Configs[(int)id].TermVal = emFE_api_InterfaceObj.CConfig.E_TermVal.Day;
                 config.Configs[(int)id].SimurationStartDate = strStartDate;
                 config.Configs[(int)id].SimurationEndDate = strEndDate;
                 emFE_api_Config.CConfigAccess.CS_SaveConfig(config);
@@ -370,7 +371,7 @@ namespace emFE_api_Server
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "ExecuteDistinguish");
             int iRet = 0;
 
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -409,7 +410,7 @@ namespace emFE_api_Server
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "ExecuteDistinguishImmediate");
             int iRet = 0;
 
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -422,7 +423,7 @@ namespace emFE_api_Server
                 return iRet;
             }
 
-            iRet = m_threadManage.AddQueue(id, config.Configs[(int)id], dalbeRel.E_FunctionType.Move, dalbeRel.CThreadObj.E_ArrangeType.Restore, dalbeRel.E_ExecuteType.Immediately);
+            iRet = m_threadManage.AddQueue(id, config.Configs[(int)id], dalbeRel.E_FunctionType.Distinguish, dalbeRel.CThreadObj.E_ArrangeType.None, dalbeRel.E_ExecuteType.Immediate);
             return iRet;
         }
 
@@ -437,7 +438,7 @@ namespace emFE_api_Server
         {
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "ExecuteDistinguish");
 
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -463,7 +464,7 @@ namespace emFE_api_Server
             int iRet = 0;
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "DeleteUnnecessaryFiles");
 
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -479,7 +480,7 @@ namespace emFE_api_Server
             // Deletion of unneeded files runs as FunctionType.Delete with arrange type Shortcut.
             // The cleanup in ArrangeNoAdjustmentFiles uses the same function type, so StopArrange
             // and GetArrangeStatus cover both.
-            iRet = m_threadManage.AddQueue(id, config.Configs[(int)id], dalbeRel.E_FunctionType.Delete, dalbeRel.CThreadObj.E_ArrangeType.Shortcut, dalbeRel.E_ExecuteType.Immediately);
+            iRet = m_threadManage.AddQueue(id, config.Configs[(int)id], dalbeRel.E_FunctionType.Arrange, dalbeRel.CThreadObj.E_ArrangeType.DeleteMoveFile, dalbeRel.E_ExecuteType.Immediate);
             return iRet;
         }
 
@@ -495,7 +496,7 @@ namespace emFE_api_Server
             int iRet = 0;
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "RestoreForce");
 
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -508,7 +509,7 @@ namespace emFE_api_Server
                 return iRet;
             }
 
-            iRet = m_threadManage.AddQueue(id, config.Configs[(int)id], dalbeRel.E_FunctionType.Restor, dalbeRel.CThreadObj.E_ArrangeType.Restore, dalbeRel.E_ExecuteType.Immediately);
+            iRet = m_threadManage.AddQueue(id, config.Configs[(int)id], dalbeRel.E_FunctionType.RestoreForce, dalbeRel.CThreadObj.E_ArrangeType.None, dalbeRel.E_ExecuteType.Immediate);
             return iRet;
         }
 
@@ -525,7 +526,7 @@ namespace emFE_api_Server
             int iRet = 0;
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "ArrangeNoAdjustmentFiles");
 
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -542,11 +543,11 @@ namespace emFE_api_Server
             // no longer exists are included as well.
             if (isDeleteNotExistShortcut)
             {
-                iRet = m_threadManage.AddQueue(id, config.Configs[(int)id], dalbeRel.E_FunctionType.Delete, dalbeRel.CThreadObj.E_ArrangeType.ShortcutExAndNotExistResouce, dalbeRel.E_ExecuteType.Immediately);
+                iRet = m_threadManage.AddQueue(id, config.Configs[(int)id], dalbeRel.E_FunctionType.Arrange, dalbeRel.CThreadObj.E_ArrangeType.ArrageWithDeleteNoShortCutFile, dalbeRel.E_ExecuteType.Immediate);
             }
             else
             {
-                iRet = m_threadManage.AddQueue(id, config.Configs[(int)id], dalbeRel.E_FunctionType.Delete, dalbeRel.CThreadObj.E_ArrangeType.ShortcutEx, dalbeRel.E_ExecuteType.Immediately);
+                iRet = m_threadManage.AddQueue(id, config.Configs[(int)id], dalbeRel.E_FunctionType.Arrange, dalbeRel.CThreadObj.E_ArrangeType.Arrange, dalbeRel.E_ExecuteType.Immediate);
             }
             return iRet;
         }
@@ -620,7 +621,7 @@ namespace emFE_api_Server
         {
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "GetDistinguishStatus");
 
-            status = m_threadManage.GetServerStatusByID(id, dalbeRel.E_FunctionType.Move);
+            status = m_threadManage.GetServerStatusByID(id, dalbeRel.E_FunctionType.Distinguish);
             return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_NORMAL;
         }
 
@@ -636,7 +637,7 @@ namespace emFE_api_Server
         {
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "GetArrangeStatus");
 
-            status = m_threadManage.GetServerStatusByID(id, dalbeRel.E_FunctionType.Delete);
+            status = m_threadManage.GetServerStatusByID(id, dalbeRel.E_FunctionType.Arrange);
             return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_NORMAL;
         }
 
@@ -652,7 +653,7 @@ namespace emFE_api_Server
         {
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "GetRestoreStatus");
 
-            status = m_threadManage.GetServerStatusByID(id,  dalbeRel.E_FunctionType.Restor);
+            status = m_threadManage.GetServerStatusByID(id,  dalbeRel.E_FunctionType.RestoreForce);
             return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_NORMAL;
         }
 
@@ -669,7 +670,7 @@ namespace emFE_api_Server
             int iRet = 0;
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "GetSchedulingInfo");
 
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -684,7 +685,7 @@ namespace emFE_api_Server
             // 分析・処理対象分けがスケジューリング設定されていない場合は初期日時を返す
             analyzeDate = new DateTime(0);
             distinguishDate = new DateTime(0);
-            if ((false == config.Configs[(int)id].IsSettingInvalid) && (true == config.Configs[(int)id].IsAnalisysScheduled))
+            if ((false == config.Configs[(int)id].IsSettingInvalid) && (true == config.Configs[(int)id].IsAnalysisScheduled))
             {
                 analyzeDate = config.Configs[(int)id].NextAnalisys;
             }
@@ -708,7 +709,7 @@ namespace emFE_api_Server
             int iRet = 0;
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "GetSchedulingResult");
 
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 // Both lists are always assigned, even on failure, so callers never receive null.
@@ -755,7 +756,7 @@ namespace emFE_api_Server
             int iRet = 0;
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "SetTargetExtentions");
 
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -791,7 +792,7 @@ namespace emFE_api_Server
             int iRet = 0;
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "SetArchiveExtentions");
 
-            if (id < emFE_api_InterfaceObj.E_SettingsID.ID001 || emFE_api_InterfaceObj.E_SettingsID.ID002 <= id)
+            if (id < emFE_api_InterfaceObj.E_SettingsID.Settings1 || emFE_api_InterfaceObj.E_SettingsID.SettingsMax <= id)
             {
                 trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001002, id));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_ERROR;
@@ -857,7 +858,7 @@ namespace emFE_api_Server
         {
             // Stop requests go straight to the thread manager, with no range check of their own.
             int iRet = 0;
-            iRet = m_threadManage.StopThread(id, dalbeRel.E_FunctionType.Delete);
+            iRet = m_threadManage.StopThread(id, dalbeRel.E_FunctionType.Arrange);
             return iRet;
         }
 
@@ -870,7 +871,7 @@ namespace emFE_api_Server
         public int StopDistinguish(emFE_api_InterfaceObj.E_SettingsID id)
         {
             int iRet = 0;
-            iRet = m_threadManage.StopThread(id, dalbeRel.E_FunctionType.Move);
+            iRet = m_threadManage.StopThread(id, dalbeRel.E_FunctionType.Distinguish);
             return iRet;
         }
 
@@ -883,7 +884,7 @@ namespace emFE_api_Server
         public int StopRestore(emFE_api_InterfaceObj.E_SettingsID id)
         {
             int iRet = 0;
-            iRet = m_threadManage.StopThread(id, dalbeRel.E_FunctionType.Restor);
+            iRet = m_threadManage.StopThread(id, dalbeRel.E_FunctionType.RestoreForce);
             return iRet;
         }
 
@@ -914,7 +915,7 @@ namespace emFE_api_Server
         /// <returns>0：OK</returns>
         public int GetProgressMove(emFE_api_InterfaceObj.E_SettingsID id, ref decimal progress)
         {
-            return CS_GetProgress(id, dalbeRel.E_FunctionType.Move, ref progress);
+            return CS_GetProgress(id, dalbeRel.E_FunctionType.Distinguish, ref progress);
         }
 
         /// <summary>
@@ -926,7 +927,7 @@ namespace emFE_api_Server
         /// <returns>0：OK</returns>
         public int GetProgressRestore(emFE_api_InterfaceObj.E_SettingsID id, ref decimal progress)
         {
-            return CS_GetProgress(id, dalbeRel.E_FunctionType.Restor, ref progress);
+            return CS_GetProgress(id, dalbeRel.E_FunctionType.RestoreForce, ref progress);
         }
 
         /// <summary>
@@ -940,7 +941,7 @@ namespace emFE_api_Server
         /// <returns>戻り値:0：OK</returns>
         public int GetProgressArrange(emFE_api_InterfaceObj.E_SettingsID id, ref decimal progress)
         {
-            return CS_GetProgress(id, dalbeRel.E_FunctionType.Delete, ref progress);
+            return CS_GetProgress(id, dalbeRel.E_FunctionType.Arrange, ref progress);
         }
 
         /// <summary>
@@ -1243,50 +1244,50 @@ namespace emFE_api_Server
             obj.BorderDate = borderDate;
             switch (fileType) 
             {
-                case emFE_api_InterfaceObj.CConfig.E_FileType.LastVisitdateOut:           // 最終アクセス日(条件以外)
-                    obj.BorderDateType = evteLix.CFileOptData.E_BORDERDATE_TYPE.LASTVISITDATE;
-                    obj.BorderDateCondition = evteLix.CFileOptData.E_BORDERDATE_CONDITION.OUT_BORDER;
+                case emFE_api_InterfaceObj.CConfig.E_FileType.NotAccess:           // 最終アクセス日(条件以外)
+                    obj.BorderDateType = evteLix.CFileOptData.E_BORDERDATE_TYPE.ACCESS;
+                    obj.BorderDateCondition = evteLix.CFileOptData.E_BORDERDATE_CONDITION.LOWER;
                     // For the "Out" types the border is moved back one day before being handed to
                     // CFileOperation. The "In" types keep the date as given.
                     obj.BorderDate = obj.BorderDate.AddDays(-1);
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_FileType.LastupdateOut:              // 更新日(条件以外)
-                    obj.BorderDateType = evteLix.CFileOptData.E_BORDERDATE_TYPE.LASTUPDATEDATE;
-                    obj.BorderDateCondition = evteLix.CFileOptData.E_BORDERDATE_CONDITION.OUT_BORDER;
+                case emFE_api_InterfaceObj.CConfig.E_FileType.NotUpdate:              // 更新日(条件以外)
+                    obj.BorderDateType = evteLix.CFileOptData.E_BORDERDATE_TYPE.WRITE;
+                    obj.BorderDateCondition = evteLix.CFileOptData.E_BORDERDATE_CONDITION.LOWER;
                     obj.BorderDate = obj.BorderDate.AddDays(-1);
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_FileType.CreatedateOut:              // 作成日(条件以外)
-                    obj.BorderDateType = evteLix.CFileOptData.E_BORDERDATE_TYPE.CREATEDATE;
-                    obj.BorderDateCondition = evteLix.CFileOptData.E_BORDERDATE_CONDITION.OUT_BORDER;
+                case emFE_api_InterfaceObj.CConfig.E_FileType.NotCreate:              // 作成日(条件以外)
+                    obj.BorderDateType = evteLix.CFileOptData.E_BORDERDATE_TYPE.CREATE;
+                    obj.BorderDateCondition = evteLix.CFileOptData.E_BORDERDATE_CONDITION.LOWER;
                     obj.BorderDate = obj.BorderDate.AddDays(-1);
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_FileType.LastVisitdateIn:            // 最終アクセス日(条件以内)
-                    obj.BorderDateType = evteLix.CFileOptData.E_BORDERDATE_TYPE.LASTVISITDATE;
-                    obj.BorderDateCondition = evteLix.CFileOptData.E_BORDERDATE_CONDITION.IN_BORDER;
+                case emFE_api_InterfaceObj.CConfig.E_FileType.Access:            // 最終アクセス日(条件以内)
+                    obj.BorderDateType = evteLix.CFileOptData.E_BORDERDATE_TYPE.ACCESS;
+                    obj.BorderDateCondition = evteLix.CFileOptData.E_BORDERDATE_CONDITION.UPPER;
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_FileType.LastupdateIn:               // 更新日(条件以内)
-                    obj.BorderDateType = evteLix.CFileOptData.E_BORDERDATE_TYPE.LASTUPDATEDATE;
-                    obj.BorderDateCondition = evteLix.CFileOptData.E_BORDERDATE_CONDITION.IN_BORDER;
+                case emFE_api_InterfaceObj.CConfig.E_FileType.Update:               // 更新日(条件以内)
+                    obj.BorderDateType = evteLix.CFileOptData.E_BORDERDATE_TYPE.WRITE;
+                    obj.BorderDateCondition = evteLix.CFileOptData.E_BORDERDATE_CONDITION.UPPER;
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_FileType.CreatedateIn:               // 作成日(条件以内)
-                    obj.BorderDateType = evteLix.CFileOptData.E_BORDERDATE_TYPE.CREATEDATE;
-                    obj.BorderDateCondition = evteLix.CFileOptData.E_BORDERDATE_CONDITION.IN_BORDER;
+                case emFE_api_InterfaceObj.CConfig.E_FileType.Create:               // 作成日(条件以内)
+                    obj.BorderDateType = evteLix.CFileOptData.E_BORDERDATE_TYPE.CREATE;
+                    obj.BorderDateCondition = evteLix.CFileOptData.E_BORDERDATE_CONDITION.UPPER;
                     break;
             }
 
             switch (config.Configs[(int)id].FileMoveMethod)
             {
-                case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.ONLY:
-                    obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.FILEONLY;
+                case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.ShotcutMove:
+                    obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.Shortcut_MOVE;
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.DIRECTORY_SAME_LEVEL:
-                    obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.FOLDER_SAMELEVEL;
+                case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.Copy:
+                    obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.COPY;
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.DIRECTORY:
-                    obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.USEFITTER;
+                case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.MoveOnly:
+                    obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.MOVE;
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.DIRECTORY_LOWER_LEVEL:
-                    obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.FOLDER_LOWERLEVEL;
+                case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.SymbolicLinkMove:
+                    obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.SynbolicLink_MOVE;
                     break;
             }
             obj.FileRestoreType = config.Configs[(int)id].IsFileRestoration;
@@ -1316,11 +1317,11 @@ namespace emFE_api_Server
 
             switch (id)
             {
-                case emFE_api_InterfaceObj.E_SettingsID.ID001:
-                    obj.SaveFileType = evteLix.CFileOptData.E_SAVEFILE_TYPE.LIST1;
+                case emFE_api_InterfaceObj.E_SettingsID.Settings1:
+                    obj.SaveFileType = evteLix.CFileOptData.E_SAVEFILE_TYPE.TYPE1;
                     break;
-                case emFE_api_InterfaceObj.E_SettingsID.ID002:
-                    obj.SaveFileType = evteLix.CFileOptData.E_SAVEFILE_TYPE.LIST2;
+                case emFE_api_InterfaceObj.E_SettingsID.SettingsMax:
+                    obj.SaveFileType = evteLix.CFileOptData.E_SAVEFILE_TYPE.TYPE2;
                     break;
             }
             obj.SaveFileName = config.Configs[(int)id].EditName;
@@ -1357,7 +1358,7 @@ namespace emFE_api_Server
             String simulationReportFilePath = null;
             // The second argument is true when no usable earlier analysis exists, which is the
             // negation of CS_IsAlreadyAnalyzed.
-            iRet = obj.ExecFileSimuration(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, ref fullReportDir, ref strSimulationReportFileName, ref simulationReportFilePath);
+            iRet = obj.ExecFileSimuration(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, out fullReportDir, out strSimulationReportFileName, out simulationReportFilePath);
 
             // Logout runs before the result is checked, so the share connection is released
             // whether the simulation succeeded or failed.
@@ -1390,8 +1391,8 @@ namespace emFE_api_Server
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "DeleteAnalyzeDB");
 
             int iRet = 0;
-            emFE_api_InterfaceObj.E_SettingsID id = emFE_api_InterfaceObj.E_SettingsID.NONE;
-            emFE_api_InterfaceObj.E_ServerStatus status = emFE_api_InterfaceObj.E_ServerStatus.IDLE;
+            emFE_api_InterfaceObj.E_SettingsID id = emFE_api_InterfaceObj.E_SettingsID.None;
+            emFE_api_InterfaceObj.E_ServerStatus status = emFE_api_InterfaceObj.E_ServerStatus.None;
             // The database files are deleted only while the whole server is IDLE. Any other status
             // returns RET_WARNING and nothing is touched.
             iRet = GetExecutionInfo(ref id, ref status);
@@ -1401,7 +1402,7 @@ namespace emFE_api_Server
                 return iRet;
             }
 
-            if (status != emFE_api_InterfaceObj.E_ServerStatus.IDLE)
+            if (status != emFE_api_InterfaceObj.E_ServerStatus.None)
             {
                 trace.Warning(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001018));
                 return (int)emFE_api_InterfaceObj.CEnum.enmError.RET_WARNING;
@@ -1419,7 +1420,7 @@ namespace emFE_api_Server
                     return iRet;
                 }
 
-                for (id = emFE_api_InterfaceObj.E_SettingsID.ID001; id < emFE_api_InterfaceObj.E_SettingsID.ID002; id++)
+                for (id = emFE_api_InterfaceObj.E_SettingsID.Settings1; id < emFE_api_InterfaceObj.E_SettingsID.SettingsMax; id++)
                 {
                     try
                     {
@@ -1561,28 +1562,28 @@ namespace emFE_api_Server
 
                 switch (id)
                 {
-                    case emFE_api_InterfaceObj.E_SettingsID.ID001:
-                        obj.SaveFileType = evteLix.CFileOptData.E_SAVEFILE_TYPE.LIST1;
+                    case emFE_api_InterfaceObj.E_SettingsID.Settings1:
+                        obj.SaveFileType = evteLix.CFileOptData.E_SAVEFILE_TYPE.TYPE1;
                         break;
-                    case emFE_api_InterfaceObj.E_SettingsID.ID002:
-                        obj.SaveFileType = evteLix.CFileOptData.E_SAVEFILE_TYPE.LIST2;
+                    case emFE_api_InterfaceObj.E_SettingsID.SettingsMax:
+                        obj.SaveFileType = evteLix.CFileOptData.E_SAVEFILE_TYPE.TYPE2;
                         break;
                 }
                 obj.SaveFileName = config.Configs[(int)id].EditName;
 
                 switch (config.Configs[(int)id].FileMoveMethod)
                 {
-                    case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.ONLY:
-                        obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.FILEONLY;
+                    case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.ShotcutMove:
+                        obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.Shortcut_MOVE;
                         break;
-                    case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.DIRECTORY_SAME_LEVEL:
-                        obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.FOLDER_SAMELEVEL;
+                    case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.Copy:
+                        obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.COPY;
                         break;
-                    case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.DIRECTORY:
-                        obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.USEFITTER;
+                    case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.MoveOnly:
+                        obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.MOVE;
                         break;
-                    case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.DIRECTORY_LOWER_LEVEL:
-                        obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.FOLDER_LOWERLEVEL;
+                    case emFE_api_InterfaceObj.CConfig.E_FileMoveMethod.SymbolicLinkMove:
+                        obj.FileOptType = evteLix.CFileOptData.E_FILE_OPT_TYPE.SynbolicLink_MOVE;
                         break;
                 }
 
@@ -1623,7 +1624,7 @@ namespace emFE_api_Server
                     trace.DebugInfo(reportName + "出力開始");
                     // Each report is first built in the work folder and then moved into the dated
                     // output folder. The first failure stops all later reports.
-                    iRet = obj.MakeReport1(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, ref retReportFileName);
+                    iRet = obj.MakeReport1(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, out retReportFileName);
                     if (iRet != 0)
                     {
                         trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001024, reportName));
@@ -1641,7 +1642,7 @@ namespace emFE_api_Server
                 {
                     string reportName = "拡張子別容量一覧";
                     trace.DebugInfo(reportName + "出力開始");
-                    iRet = obj.MakeReport2(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, ref retReportFileName);
+                    iRet = obj.MakeReport2(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, out retReportFileName);
                     if (iRet != 0)
                     {
                         trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001024, reportName));
@@ -1659,7 +1660,7 @@ namespace emFE_api_Server
                 {
                     string reportName = "所有者別ファイル容量ベスト10";
                     trace.DebugInfo(reportName + "出力開始");
-                    iRet = obj.MakeReport3(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, ref retReportFileName);
+                    iRet = obj.MakeReport3(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, out retReportFileName);
                     if (iRet != 0)
                     {
                         trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001024, reportName));
@@ -1673,7 +1674,7 @@ namespace emFE_api_Server
                     }
                     reportName = "拡張子別ファイル容量ベスト10";
                     trace.DebugInfo(reportName + "出力開始");
-                    iRet = obj.MakeReport4(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, ref retReportFileName);
+                    iRet = obj.MakeReport4(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, out retReportFileName);
                     if (iRet != 0)
                     {
                         trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001024, reportName));
@@ -1687,7 +1688,7 @@ namespace emFE_api_Server
                     }
                     reportName = "ファイル容量ベスト10";
                     trace.DebugInfo(reportName + "出力開始");
-                    iRet = obj.MakeReport5(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, ref retReportFileName);
+                    iRet = obj.MakeReport5(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, out retReportFileName);
                     if (iRet != 0)
                     {
                         trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001024, reportName));
@@ -1706,7 +1707,7 @@ namespace emFE_api_Server
                 {
                     string reportName = "不整合ファイル一覧";
                     trace.DebugInfo(reportName + "出力開始");
-                    iRet = obj.MakeReport6(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, ref retReportFileName);
+                    iRet = obj.MakeReport6(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, out retReportFileName);
                     if (iRet != 0)
                     {
                         trace.Error(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001024, reportName));

@@ -47,6 +47,11 @@ namespace evteLix
 			COPY = 4,			// ファイルコピー
 		}
 
+		public enum E_PROCESS_FLAG				// 処理フラグ
+		{
+			STOP = 1,			// 停止要求
+		}
+
 		public enum E_TARGETDIR_TYPE			// 転送対象ディレクトリ種類
 		{
 			TARGET_DIR = 1,			// 対象ディレクトリ

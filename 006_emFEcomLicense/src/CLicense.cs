@@ -80,13 +80,13 @@ namespace emFE_com_License
 
                  switch( m_LicenseStatus )
                 {
-                    case LicenseVerifier.LicenseStatus.Correct   :
+                    case LicenseVerifier.LicenseStatus.NOERROR   :
                         return LicenseResult.NOERROR;
-                    case LicenseVerifier.LicenseStatus.RDuplicate:
+                    case LicenseVerifier.LicenseStatus.ALREADY_REGISTERED:
                         return LicenseResult.ALREADY_REGISTERED;
-                    case LicenseVerifier.LicenseStatus.Revoked   :
+                    case LicenseVerifier.LicenseStatus.REVOKED   :
                         return LicenseResult.REVOKED;
-                    case LicenseVerifier.LicenseStatus.Unknown   :
+                    case LicenseVerifier.LicenseStatus.INVALID_LICENSE   :
                         // Unknown and any unlisted status both map to INVALID_LICENSE, so callers
                         // cannot tell them apart.
                         return LicenseResult.INVALID_LICENSE;    //ライセンス生成規則が変更された場合、運用ではここに来ることはない
@@ -126,7 +126,7 @@ namespace emFE_com_License
             // The bool comes from the status stored by this call, so every call queries the
             // library again; any non-Correct status, including a caught exception, yields false.
             CS_GetLicenseStatus();
-            if (m_LicenseStatus == LicenseVerifier.LicenseStatus.Correct)
+            if (m_LicenseStatus == LicenseVerifier.LicenseStatus.NOERROR)
                 return true;
             else
                 return false;
@@ -148,20 +148,20 @@ namespace emFE_com_License
                 // An empty key string asks the library about the license already registered under
                 // the client GUID; on success the details land in m_LicenseInfo for the getters
                 // below.
-                m_LicenseStatus = LicenseVerifier.VerifyLicense( emFEClientGUID, "", ref m_LicenseInfo );
+                m_LicenseStatus = LicenseVerifier.VerifyLicense( emFEClientGUID, "", out m_LicenseInfo );
                 
                 switch( m_LicenseStatus )
                 {
-                    case LicenseVerifier.LicenseStatus.Correct: 
+                    case LicenseVerifier.LicenseStatus.NOERROR: 
                         m_IsValidLicense = true;
                         return LicenseResult.NOERROR;
-                    case LicenseVerifier.LicenseStatus.Revoked: 
+                    case LicenseVerifier.LicenseStatus.REVOKED: 
                         m_IsValidLicense = false;
                         return LicenseResult.REVOKED;    
-                    case LicenseVerifier.LicenseStatus.Unknown: 
+                    case LicenseVerifier.LicenseStatus.INVALID_LICENSE: 
                         m_IsValidLicense = false;
                         return LicenseResult.INVALID_LICENSE;
-                    case LicenseVerifier.LicenseStatus.No: 
+                    case LicenseVerifier.LicenseStatus.NO_LICENSE: 
                         m_IsValidLicense = false;
                         return LicenseResult.NO_LICENSE;
                     // Statuses beyond the four listed are reported as NO_LICENSE here, while
@@ -296,7 +296,7 @@ namespace emFE_com_License
             try
             {
                 //ライセンスキーの復号化
-                LicenseVerifier.VerifyLicense(emFEClientGUID, strLicenseKey, ref m_LicenseInfoForType);
+                LicenseVerifier.VerifyLicense(emFEClientGUID, strLicenseKey, out m_LicenseInfoForType);
                 // Only the type character is returned; m_LicenseInfoForType is kept apart from
                 // m_LicenseInfo so that decoding a typed key leaves the registered license details
                 // untouched.

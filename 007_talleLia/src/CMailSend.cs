@@ -118,12 +118,68 @@ namespace talleLia
         /// サービス終了時の処理
         /// </summary>
         /// <returns>
-        /// 0	    正常終了
+        /// 0	    正常終了（送信済み、またはメール送信設定なし）
+        /// -1	    設定取得・送信エラー
         /// </returns>
         public int SendMailComplete()
         {
-            // Nothing is sent here; the method always returns 0, so callers cannot tell a sent
-            // notice from an unsent one by this value.
+            emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace("CMailSend", "SendMailComplete");
+            try
+            {
+                // 送信先情報は保存されている設定から取得する
+                emFE_api_InterfaceObj.CConfig config = new emFE_api_InterfaceObj.CConfig();
+                if (emFE_api_Config.CConfigAccess.CS_GetConfig(ref config) != 0)
+                {
+                    return -1;
+                }
+                // メール送信なし、または完了メールなしの場合は送信しない
+                if (!config.IsSendMail || !config.IsCompleteMail)
+                {
+                    return 0;
+                }
+                m_FromMailAddress = config.FromMailAddress;
+                m_ToMailAddress1 = config.ToMailAdress1;
+                m_ToMailAddress2 = config.ToMailAdress2;
+                m_ToMailAddress3 = config.ToMailAdress3;
+                m_SMTPServerName = config.SMTPServerName;
+                m_PortNo = config.SMTPPortNo;
+                m_SMTPAuth = config.IsSMTPAuth;
+                m_LoginId = config.SMTPLoginID;
+                m_Password = config.SMTPPasswd;
+
+                using (MailMessage message = new MailMessage())
+                {
+                    message.From = new MailAddress(m_FromMailAddress);
+                    foreach (string toAddress in new string[] { m_ToMailAddress1, m_ToMailAddress2, m_ToMailAddress3 })
+                    {
+                        if (!string.IsNullOrEmpty(toAddress))
+                        {
+                            message.To.Add(toAddress);
+                        }
+                    }
+                    message.SubjectEncoding = System.Text.Encoding.UTF8;
+                    message.BodyEncoding = System.Text.Encoding.UTF8;
+                    message.Subject = "ecoMinder/FE 処理完了のお知らせ";
+                    message.Body = string.Format(
+                        "処理が正常に終了しました。\r\n\r\n対象フォルダ：{0}\r\n保管フォルダ：{1}\r\n開始時刻：{2:yyyy/MM/dd HH:mm:ss}\r\n終了時刻：{3:yyyy/MM/dd HH:mm:ss}\r\n移動ファイル数：{4}\r\n",
+                        m_TargetFolder, m_KeepFolder, m_StartTime, m_EndTime, m_MoveFileCount);
+
+                    using (SmtpClient client = new SmtpClient(m_SMTPServerName, m_PortNo))
+                    {
+                        // SMTP認証を行う場合のみ資格情報を渡す
+                        if (m_SMTPAuth)
+                        {
+                            client.Credentials = new System.Net.NetworkCredential(m_LoginId, m_Password);
+                        }
+                        client.Send(message);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                trace.Exception(ex);
+                return -1;
+            }
             return 0;
         }
         /// <summary>

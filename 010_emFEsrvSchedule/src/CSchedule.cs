@@ -120,7 +120,7 @@ namespace emFE_srv_Schedule
                     m_schedule[((int)id - 1) * 3].StartDateTime = tmpConf.Configs[id].NextMove;
                     // An end time is taken only for a SpecifiedDate schedule whose end is later
                     // than its start; otherwise it stays DateTime(0).
-                    if (tmpConf.Configs[id].ScheduleType == emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifiedDate && tmpConf.Configs[id].SpecifiedEndDateTime > tmpConf.Configs[id].SpecifiedStartDateTime)
+                    if (tmpConf.Configs[id].ScheduleType == emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifyDate && tmpConf.Configs[id].SpecifiedEndDateTime > tmpConf.Configs[id].SpecifiedStartDateTime)
                     {
                         m_schedule[((int)id - 1) * 3].EndDateTime = tmpConf.Configs[id].SpecifiedEndDateTime;
                     }
@@ -160,9 +160,9 @@ namespace emFE_srv_Schedule
                     for (int id = 1; id < 2; id++)
                     {
                         // 配置転換開始
-                        m_schedule.Add(new CScheduleElm((emFE_api_InterfaceObj.E_SettingsID)id, dalbeRel.E_FunctionType.Move, new DateTime(0)));
+                        m_schedule.Add(new CScheduleElm((emFE_api_InterfaceObj.E_SettingsID)id, dalbeRel.E_FunctionType.Distinguish, new DateTime(0)));
                         // 解析開始
-                        m_schedule.Add(new CScheduleElm((emFE_api_InterfaceObj.E_SettingsID)id, dalbeRel.E_FunctionType.Analysis, new DateTime(0)));
+                        m_schedule.Add(new CScheduleElm((emFE_api_InterfaceObj.E_SettingsID)id, dalbeRel.E_FunctionType.Analyze, new DateTime(0)));
                         // 配置転換 指定日時による 配置転換終了時刻
                         m_schedule.Add(new CScheduleElm((emFE_api_InterfaceObj.E_SettingsID)id, dalbeRel.E_FunctionType.SpecifiedStop, new DateTime(0)));
                     }
@@ -245,12 +245,12 @@ namespace emFE_srv_Schedule
                         }
                         if (tmpConf.Configs[(int)elem.SettingsId].IsSettingInvalid == false)
                         {
-                            if (tmpConf.Configs[(int)elem.SettingsId].ScheduleType == emFE_api_InterfaceObj.CConfig.E_ScheduleType.PeriodOfDay)
+                            if (tmpConf.Configs[(int)elem.SettingsId].ScheduleType == emFE_api_InterfaceObj.CConfig.E_ScheduleType.Always)
                             {
                                 // 周期動作の場合
-                                if (tmpConf.Configs[(int)elem.SettingsId].ScheduleType == emFE_api_InterfaceObj.CConfig.E_ScheduleType.PeriodOfDay && elem.ScheduleType == dalbeRel.E_FunctionType.Move)
+                                if (tmpConf.Configs[(int)elem.SettingsId].ScheduleType == emFE_api_InterfaceObj.CConfig.E_ScheduleType.Always && elem.ScheduleType == dalbeRel.E_FunctionType.Distinguish)
                                 {
-                                    m_threadManager.AddQueue((emFE_api_InterfaceObj.E_SettingsID)elem.SettingsId, tmpConf.Configs[(int)elem.SettingsId], elem.ScheduleType, dalbeRel.CThreadObj.E_ArrangeType.Concurrency, dalbeRel.E_ExecuteType.Monitoring);
+                                    m_threadManager.AddQueue((emFE_api_InterfaceObj.E_SettingsID)elem.SettingsId, tmpConf.Configs[(int)elem.SettingsId], elem.ScheduleType, dalbeRel.CThreadObj.E_ArrangeType.None, dalbeRel.E_ExecuteType.Schedule);
                                 }
                             }
                         }
@@ -270,15 +270,15 @@ namespace emFE_srv_Schedule
                                 return;
                             }
                             // スレッドキュー設定
-                            m_threadManager.AddQueue((emFE_api_InterfaceObj.E_SettingsID)elem.SettingsId, tmpConf.Configs[(int)elem.SettingsId], elem.ScheduleType, dalbeRel.CThreadObj.E_ArrangeType.Concurrency, dalbeRel.E_ExecuteType.Monitoring);
+                            m_threadManager.AddQueue((emFE_api_InterfaceObj.E_SettingsID)elem.SettingsId, tmpConf.Configs[(int)elem.SettingsId], elem.ScheduleType, dalbeRel.CThreadObj.E_ArrangeType.None, dalbeRel.E_ExecuteType.Schedule);
 
                             // 配置転換の場合
-                            if (elem.ScheduleType == dalbeRel.E_FunctionType.Move)
+                            if (elem.ScheduleType == dalbeRel.E_FunctionType.Distinguish)
                             {
                                 emFE_api_InterfaceObj.CConfig.CConfigElement tmpElm = tmpConf.Configs[(int)elem.SettingsId];
                                 switch (tmpElm.ScheduleType)
                                 {
-                                    case emFE_api_InterfaceObj.CConfig.E_ScheduleType.Everyday:
+                                    case emFE_api_InterfaceObj.CConfig.E_ScheduleType.EveryDay:
                                         // 次の配置転換時刻をセットする
                                         // 設定ファイル
                                         DateTime nextTime = curDateTime.Date + tmpElm.EverydayStartTime.TimeOfDay;
@@ -297,17 +297,17 @@ namespace emFE_srv_Schedule
                                         // スケジュールリスト
                                         elem.StartDateTime = tmpElm.NextMove;
                                         break;
-                                    case emFE_api_InterfaceObj.CConfig.E_ScheduleType.Manual:
+                                    case emFE_api_InterfaceObj.CConfig.E_ScheduleType.FromCommand:
                                         // 設定ファイル
                                         tmpElm.IsMoveScheduled = false;
                                         tmpElm.NextMove = new DateTime(0);
                                         break;
-                                    case emFE_api_InterfaceObj.CConfig.E_ScheduleType.NotSpecified:
+                                    case emFE_api_InterfaceObj.CConfig.E_ScheduleType.None:
                                         // 設定ファイル
                                         tmpElm.IsMoveScheduled = false;
                                         tmpElm.NextMove = new DateTime(0);
                                         break;
-                                    case emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifiedDate:
+                                    case emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifyDate:
                                         // If this tick is the specified start itself, the run is
                                         // one-shot and is cleared. Otherwise the stored start is
                                         // kept for later.
@@ -332,7 +332,7 @@ namespace emFE_srv_Schedule
                                 // 設定ファイルへ保存
                                 emFE_api_Config.CConfigAccess.CS_SaveConfig(tmpConf);
                             }
-                            else if (elem.ScheduleType == dalbeRel.E_FunctionType.Analysis)
+                            else if (elem.ScheduleType == dalbeRel.E_FunctionType.Analyze)
                             {
                                 emFE_api_InterfaceObj.CConfig.CConfigElement tmpElm = tmpConf.Configs[(int)elem.SettingsId];
                                 // A run whose time falls in this window is treated as done and
@@ -532,7 +532,7 @@ namespace emFE_srv_Schedule
                         tmpElm.IsMoveScheduled = true;
                     }
                     m_schedule[((int)id - 1) * 3].StartDateTime = tmpElm.NextMove;
-                    if (tmpElm.ScheduleType == emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifiedDate && tmpElm.SpecifiedEndDateTime > tmpElm.SpecifiedStartDateTime)
+                    if (tmpElm.ScheduleType == emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifyDate && tmpElm.SpecifiedEndDateTime > tmpElm.SpecifiedStartDateTime)
                     {
                         m_schedule[((int)id - 1) * 3].EndDateTime = tmpElm.SpecifiedEndDateTime;
                     }
@@ -587,7 +587,7 @@ namespace emFE_srv_Schedule
             DateTime curDateTime = DateTime.Now;
             switch (configElm.ScheduleType)
             {
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.Everyday:
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.EveryDay:
                      // For example, a start of 08:00 computed at 09:00 gives tomorrow at 08:00,
                      // and computed at 07:00 gives today at 08:00.
                      nextTime = curDateTime.Date + configElm.EverydayStartTime.TimeOfDay;
@@ -599,7 +599,7 @@ namespace emFE_srv_Schedule
                 case emFE_api_InterfaceObj.CConfig.E_ScheduleType.EveryWeek:
                     nextTime = CalcDayOfWeekSchedule(curDateTime, configElm);
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifiedDate:
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifyDate:
                     // A specified start that has already passed gives DateTime(0), so it is not
                     // scheduled.
                     if (configElm.SpecifiedStartDateTime >= curDateTime)
@@ -607,13 +607,13 @@ namespace emFE_srv_Schedule
                         nextTime = configElm.SpecifiedStartDateTime;
                     }
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.NotSpecified:
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.None:
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.PeriodOfDay:
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.Always:
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.Immediate:
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.Now:
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.Manual:
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.FromCommand:
                     break;
                 default:
                     break;

@@ -64,17 +64,17 @@ namespace dalbeRel
                 // still logs out.
                 switch (ConfigObj.FileMoveMethod)
                 {
-                    case CConfig.E_FileMoveMethod.MOVE_FILE_ONLY:
-                        optType = CFileOptData.E_FILE_OPT_TYPE.HARD_OPT_MONLY;
+                    case CConfig.E_FileMoveMethod.ShotcutMove:
+                        optType = CFileOptData.E_FILE_OPT_TYPE.Shortcut_MOVE;
                         break;
-                    case CConfig.E_FileMoveMethod.MOVE_ALL:
-                        optType = CFileOptData.E_FILE_OPT_TYPE.HARD_OPT_MOVE;
+                    case CConfig.E_FileMoveMethod.Copy:
+                        optType = CFileOptData.E_FILE_OPT_TYPE.COPY;
                         break;
-                    case CConfig.E_FileMoveMethod.NOT_MOVE:
-                        optType = CFileOptData.E_FILE_OPT_TYPE.HARD_OPT_READ;
+                    case CConfig.E_FileMoveMethod.MoveOnly:
+                        optType = CFileOptData.E_FILE_OPT_TYPE.MOVE;
                         break;
-                    case CConfig.E_FileMoveMethod.NOT_SHOW_DB_UPDATE:
-                        optType = CFileOptData.E_FILE_OPT_TYPE.HARD_OPT_SEARCH;
+                    case CConfig.E_FileMoveMethod.SymbolicLinkMove:
+                        optType = CFileOptData.E_FILE_OPT_TYPE.SynbolicLink_MOVE;
                         break;
                     default:
                         Status = E_Status.Aborted;
@@ -104,7 +104,7 @@ namespace dalbeRel
 
                 // The ref paths are filled by the scan; on failure they may be empty or partial,
                 // which is why each is checked for existence before deletion.
-                ret = FileOperationObj.MakeAnalysisData(analyzeOutDir, true, TargetDir, KeepDir, optType, ref DBListPath_T, ref DBListPath_K, ref CountFile);
+                ret = FileOperationObj.MakeAnalysisData(analyzeOutDir, true, TargetDir, KeepDir, optType, out DBListPath_T, out DBListPath_K, out CountFile);
                 if (ret != 0)
                 {
                     if (File.Exists(DBListPath_T))

@@ -32,7 +32,7 @@ namespace dalbeRel
         /// arrangeType decides in Run and UpdateProgress whether keep-folder files are deleted or
         /// the folders are arranged.
         /// </summary>
-        public CArrangeThread(E_SettingsID id, CConfig.CConfigElement configElm, CThreadObj.E_ArrangeType arrangeType, CThreadObj.E_ExecuteType executeType)
+        public CArrangeThread(E_SettingsID id, CConfig.CConfigElement configElm, CThreadObj.E_ArrangeType arrangeType, E_ExecuteType executeType)
             : base(id, configElm, E_FunctionType.Arrange, executeType, "整理")
         {
             this.m_arrangeType = arrangeType;
@@ -74,30 +74,21 @@ namespace dalbeRel
                 //FileOperationにパラメータをセット
                 this.FileOperationObj.TargetFolderPath = this.TargetDir;
                 this.FileOperationObj.DestFolderPath = this.KeepDir;
-                // Only WEBEDIT and WIPEDIT set SaveFileType; other IDs keep whatever value
-                // FileOperationObj already holds.
-                switch (this.Id)
-                {
-                    case E_SettingsID.WEBEDIT:
-                    case E_SettingsID.WIPEDIT:
-                        this.FileOperationObj.SaveFileType = CFileOptData.E_SAVEFILE_TYPE.CHANGE_COORDINATES;
-                        break;
-                }
                 // A FileMoveMethod not listed here leaves FileOptType unchanged from its earlier
                 // value.
                 switch (this.ConfigObj.FileMoveMethod)
                 {
-                    case CConfig.E_FileMoveMethod.COPY_AND_DELETE:
-                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.COPY_WITH_FILTER_AND_DELETE;
+                    case CConfig.E_FileMoveMethod.ShotcutMove:
+                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.Shortcut_MOVE;
                         break;
-                    case CConfig.E_FileMoveMethod.SIZE_REDUCE_CHANGE_FILE:
-                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.SIZE_REDUCE_WITH_FILTER_AND_CHANGE_FILE;
+                    case CConfig.E_FileMoveMethod.Copy:
+                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.COPY;
                         break;
-                    case CConfig.E_FileMoveMethod.MOVE:
-                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.MOVE_WITH_FILTER;
+                    case CConfig.E_FileMoveMethod.MoveOnly:
+                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.MOVE;
                         break;
-                    case CConfig.E_FileMoveMethod.SEND_CPOP:
-                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.CPOP_WITH_FILTER;
+                    case CConfig.E_FileMoveMethod.SymbolicLinkMove:
+                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.SynbolicLink_MOVE;
                         break;
                 }
 
@@ -265,7 +256,7 @@ namespace dalbeRel
                     //保管フォルダ処理中
                     if (procContents.StartsWith("保管フォルダ処理中", StringComparison.CurrentCulture))
                     {
-                        strTemp = procContents.Remove(0, "保管フォルダ処理中".Length + 1).Split(seps);
+                        strTemp = (procContents == "保管フォルダ処理中" ? "0" : procContents.Remove(0, "保管フォルダ処理中".Length + 1)).Split(seps);
                         // The keep-folder stage fills 20–100, for example 50% gives 20 + 40 = 60.
                         this.m_progress = 20 + (int)(Convert.ToInt32(strTemp[0], CultureInfo.InvariantCulture) * 0.8);
                         return;
@@ -300,7 +291,7 @@ namespace dalbeRel
                     //保管フォルダ処理中
                     if (procContents.StartsWith("保管フォルダ処理中", StringComparison.CurrentCulture))
                     {
-                        strTemp = procContents.Remove(0, "保管フォルダ処理中".Length + 1).Split(seps);
+                        strTemp = (procContents == "保管フォルダ処理中" ? "0" : procContents.Remove(0, "保管フォルダ処理中".Length + 1)).Split(seps);
                         // Arranging has two stages: the keep folder takes 20–60, for example 50%
                         // gives 40.
                         this.m_progress = 20 + (int)(Convert.ToInt32(strTemp[0], CultureInfo.InvariantCulture) * 0.4);
@@ -310,7 +301,7 @@ namespace dalbeRel
                     //対象フォルダ処理中
                     if (procContents.StartsWith("対象フォルダ処理中", StringComparison.CurrentCulture))
                     {
-                        strTemp = procContents.Remove(0, "対象フォルダ処理中".Length + 1).Split(seps);
+                        strTemp = (procContents == "対象フォルダ処理中" ? "0" : procContents.Remove(0, "対象フォルダ処理中".Length + 1)).Split(seps);
                         // The target folder takes 60–100, for example 25% gives 70.
                         this.m_progress = 60 + (int)(Convert.ToInt32(strTemp[0], CultureInfo.InvariantCulture) * 0.4);
                         return;

@@ -127,44 +127,44 @@ namespace dalbeRel
 				}
 
 				//保存日付条件種別
-				if (ConfigObj.FileType == CConfig.E_FileType.File || ConfigObj.FileType == CConfig.E_FileType.Folder || ConfigObj.FileType == CConfig.E_FileType.Both)
+				if (ConfigObj.FileType == CConfig.E_FileType.NotAccess || ConfigObj.FileType == CConfig.E_FileType.NotUpdate || ConfigObj.FileType == CConfig.E_FileType.NotCreate)
 				{
 					// For File, Folder and Both, items before the border date are matched; any
 					// other file type uses Equal.
-					FileOperationObj.BorderDateCondition = evteLix.CFileOperation.E_BORDERDATE_CONDITION.Smaller;
+					FileOperationObj.BorderDateCondition = evteLix.CFileOperation.E_BORDERDATE_CONDITION.LOWER;
 				}
 				else
 				{
-					FileOperationObj.BorderDateCondition = evteLix.CFileOperation.E_BORDERDATE_CONDITION.Equal;
+					FileOperationObj.BorderDateCondition = evteLix.CFileOperation.E_BORDERDATE_CONDITION.UPPER;
 				}
 				// With no default case, an unmatched DateCondition leaves BorderDateType at its
 				// earlier value.
 				switch (ConfigObj.DateCondition)
 				{
-					case CConfig.E_DateCondition.CreateAccess:
-						FileOperationObj.BorderDateType = evteLix.CFileOperation.E_BORDERDATE_TYPE.CreateAccessWrite;
+					case CConfig.E_DateCondition.Access:
+						FileOperationObj.BorderDateType = evteLix.CFileOperation.E_BORDERDATE_TYPE.ACCESS;
 						break;
-					case CConfig.E_DateCondition.Write:
-						FileOperationObj.BorderDateType = evteLix.CFileOperation.E_BORDERDATE_TYPE.Write;
+					case CConfig.E_DateCondition.Update:
+						FileOperationObj.BorderDateType = evteLix.CFileOperation.E_BORDERDATE_TYPE.WRITE;
 						break;
 					case CConfig.E_DateCondition.Create:
-						FileOperationObj.BorderDateType = evteLix.CFileOperation.E_BORDERDATE_TYPE.Create;
+						FileOperationObj.BorderDateType = evteLix.CFileOperation.E_BORDERDATE_TYPE.CREATE;
 						break;
 				}
 				//種別
 				switch (ConfigObj.FileMoveMethod)
 				{
-					case CConfig.E_FileMoveMethod.Deletefile:
-						FileOperationObj.FileOptType = CFileOperation.E_FILE_OPT_TYPE.MoveToDelete;
+					case CConfig.E_FileMoveMethod.ShotcutMove:
+						FileOperationObj.FileOptType = CFileOperation.E_FILE_OPT_TYPE.Shortcut_MOVE;
 						break;
-					case CConfig.E_FileMoveMethod.Hardlink:
-						FileOperationObj.FileOptType = CFileOperation.E_FILE_OPT_TYPE.MoveToHardLink;
+					case CConfig.E_FileMoveMethod.Copy:
+						FileOperationObj.FileOptType = CFileOperation.E_FILE_OPT_TYPE.COPY;
 						break;
-					case CConfig.E_FileMoveMethod.Symboliclink:
-						FileOperationObj.FileOptType = CFileOperation.E_FILE_OPT_TYPE.MoveToSymLink;
+					case CConfig.E_FileMoveMethod.MoveOnly:
+						FileOperationObj.FileOptType = CFileOperation.E_FILE_OPT_TYPE.MOVE;
 						break;
-					case CConfig.E_FileMoveMethod.Windowsshortcut:
-						FileOperationObj.FileOptType = CFileOperation.E_FILE_OPT_TYPE.MoveToShortcut;
+					case CConfig.E_FileMoveMethod.SymbolicLinkMove:
+						FileOperationObj.FileOptType = CFileOperation.E_FILE_OPT_TYPE.SynbolicLink_MOVE;
 						break;
 					// An unknown move method leaves FileOptType at its earlier value.
 					default:
@@ -212,9 +212,9 @@ namespace dalbeRel
 				int result = FileOperationObj.ExecFileMove(
 					dirAnalyze,
 					!isAnalyze,
-					ref moveReportFileName,
-					ref moveCompReportFileName,
-					ref moveNonReportFileName);
+					out moveReportFileName,
+					out moveCompReportFileName,
+					out moveNonReportFileName);
 				if (result != 0)
 				{
 					//-100 の場合はスレッド停止
@@ -363,13 +363,13 @@ namespace dalbeRel
 			else if (cont.StartsWith("保管フォルダ処理中", StringComparison.CurrentCulture))
 			{
 				// この解析方法からすると、２０％～６０％を保管フォルダで使っていることになる
-				string[] conts = cont.Remove(0, "保管フォルダ処理中".Length + 1).Split(new char[] { '%' });	// 保管フォルダ処理中 はサイズ分をカットし　文字列は余分だから＋１する
+				string[] conts = (cont == "保管フォルダ処理中" ? "0" : cont.Remove(0, "保管フォルダ処理中".Length + 1)).Split(new char[] { '%' });	// 保管フォルダ処理中 はサイズ分をカットし　文字列は余分だから＋１する
 				m_progress = 20 + Convert.ToInt32(conts[0], CultureInfo.InvariantCulture) * 40 / 100;
 			}
 			else if (cont.StartsWith("対象フォルダ処理中", StringComparison.CurrentCulture))
 			{
 				// この解析方法からすると、６０％～１００％に対象フォルダの処理を対応させていることになる
-				string[] conts = cont.Remove(0, "対象フォルダ処理中".Length + 1).Split(new char[] { '%' });
+				string[] conts = (cont == "対象フォルダ処理中" ? "0" : cont.Remove(0, "対象フォルダ処理中".Length + 1)).Split(new char[] { '%' });
 				// The target folder phase maps 0 to 100 percent onto 60 to 100; for example, 25
 				// gives 60 + 10 = 70.
 				m_progress = 60 + Convert.ToInt32(conts[0], CultureInfo.InvariantCulture) * 40 / 100;

@@ -22,7 +22,7 @@ namespace dalbeRel
         private const string m_className = "CRestoreForceThread";
 
 #region ----- CRestoreForceThreadの関数 -----
-        public CRestoreForceThread(E_SettingsID id, CConfig.CConfigElement configElm, CThreadObj.E_ExecuteType executeType)
+        public CRestoreForceThread(E_SettingsID id, CConfig.CConfigElement configElm, E_ExecuteType executeType)
             : base(id, configElm, E_FunctionType.RestoreForce, executeType, "復元")
         {
         }
@@ -62,29 +62,20 @@ namespace dalbeRel
                 //FileOperationにパラメータをセット
                 this.FileOperationObj.TargetFolderPath = this.TargetDir;
                 this.FileOperationObj.DestFolderPath = this.KeepDir;
-                // Only WEBEDIT and WIPEDIT change SaveFileType.
-                switch (this.Id)
-                {
-                    case E_SettingsID.WEBEDIT:
-                    case E_SettingsID.WIPEDIT:
-                        this.FileOperationObj.SaveFileType = CFileOptData.E_SAVEFILE_TYPE.CHANGE_COORDINATES;
-                        break;
-                }
                 switch (this.ConfigObj.FileMoveMethod)
                 {
-                    case CConfig.E_FileMoveMethod.COPY_AND_DELETE:
-                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.COPY_WITH_FILTER_AND_DELETE_FORCE;
+                    case CConfig.E_FileMoveMethod.ShotcutMove:
+                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.Shortcut_MOVE;
                         break;
-                    case CConfig.E_FileMoveMethod.SIZE_REDUCE_CHANGE_FILE:
-                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.SIZE_REDUCE_WITH_FILTER_AND_CHANGE_FILE_FORCE;
+                    case CConfig.E_FileMoveMethod.Copy:
+                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.COPY;
                         break;
-                    case CConfig.E_FileMoveMethod.MOVE:
-                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.MOVE_WITH_FILTER_FORCE;
+                    case CConfig.E_FileMoveMethod.MoveOnly:
+                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.MOVE;
                         break;
-                    case CConfig.E_FileMoveMethod.SEND_CPOP:
-                        // A forced restore is refused for the SEND_CPOP method; the exception is
-                        // caught below, and the job ends as aborted after logout.
-                        throw new Exception("送信方式：自動送信　の場合は復元を強制実行することはできません");
+                    case CConfig.E_FileMoveMethod.SymbolicLinkMove:
+                        this.FileOperationObj.FileOptType = CFileOptData.E_FILE_OPT_TYPE.SynbolicLink_MOVE;
+                        break;
                 }
 
                 //分析先の分析用データベースフォルダを作成する
@@ -219,7 +210,7 @@ namespace dalbeRel
             {
                 // The restore has a single file stage covering 20–100, for example 50% gives 20 +
                 // 40 = 60.
-                strTemp = procContents.Remove(0, "保管フォルダ処理中".Length + 1).Split(seps);
+                strTemp = (procContents == "保管フォルダ処理中" ? "0" : procContents.Remove(0, "保管フォルダ処理中".Length + 1)).Split(seps);
                 this.m_progress = 20 + (int)(Convert.ToInt32(strTemp[0], CultureInfo.InvariantCulture) * 0.8);
                 return;
             }

@@ -167,7 +167,7 @@ namespace dalbeRel
                             flgChk = true;
 
                         }
-                        else if (thread.Status == CThreadObj.E_Status.Ready)
+                        else if (thread.Status == CThreadObj.E_Status.Wait)
                         {
                             // A waiting job is started only with a valid licence, again except
                             // Analyze, which is started either way. Any other job is marked
@@ -226,7 +226,7 @@ namespace dalbeRel
             {
                 if ((thread.Id == id) && (thread.FunctionType == type))
                 {
-                    if ((thread.Status == CThreadObj.E_Status.Running) || (thread.Status == CThreadObj.E_Status.Ready))
+                    if ((thread.Status == CThreadObj.E_Status.Running) || (thread.Status == CThreadObj.E_Status.Wait))
                     {
                         return true;
                     }
@@ -252,24 +252,24 @@ namespace dalbeRel
                     switch (thread.FunctionType)
                     {
                         case E_FunctionType.Analyze:
-                            return new KeyValuePair<E_SettingsID, E_ServerStatus>(thread.Id, E_ServerStatus.Analyze);
+                            return new KeyValuePair<E_SettingsID, E_ServerStatus>(thread.Id, E_ServerStatus.ExecutingAnalyze);
 
                         case E_FunctionType.Distinguish:
-                            return new KeyValuePair<E_SettingsID, E_ServerStatus>(thread.Id, E_ServerStatus.Filter);
+                            return new KeyValuePair<E_SettingsID, E_ServerStatus>(thread.Id, E_ServerStatus.ExecutingDistinguish);
 
                         case E_FunctionType.Arrange:
-                            return new KeyValuePair<E_SettingsID, E_ServerStatus>(thread.Id, E_ServerStatus.Optimise);
+                            return new KeyValuePair<E_SettingsID, E_ServerStatus>(thread.Id, E_ServerStatus.ExecutingArragnge);
 
                         case E_FunctionType.RestoreForce:
-                            return new KeyValuePair<E_SettingsID, E_ServerStatus>(thread.Id, E_ServerStatus.Restore);
+                            return new KeyValuePair<E_SettingsID, E_ServerStatus>(thread.Id, E_ServerStatus.ExecutingRestore);
 
                         default:
-                            return new KeyValuePair<E_SettingsID, E_ServerStatus>(thread.Id, E_ServerStatus.Idle);
+                            return new KeyValuePair<E_SettingsID, E_ServerStatus>(thread.Id, E_ServerStatus.None);
                     }
                 }
             }
 
-            return new KeyValuePair<E_SettingsID, E_ServerStatus>(0, E_ServerStatus.Idle);
+            return new KeyValuePair<E_SettingsID, E_ServerStatus>(0, E_ServerStatus.None);
         }
 
         /// <summary>
@@ -291,29 +291,29 @@ namespace dalbeRel
                         switch (thread.FunctionType)
                         {
                             case E_FunctionType.Analyze:
-                                return E_ServerStatus.Analyze;
+                                return E_ServerStatus.ExecutingAnalyze;
 
                             case E_FunctionType.Distinguish:
-                                return E_ServerStatus.Filter;
+                                return E_ServerStatus.ExecutingDistinguish;
 
                             case E_FunctionType.Arrange:
-                                return E_ServerStatus.Optimise;
+                                return E_ServerStatus.ExecutingArragnge;
 
                             case E_FunctionType.RestoreForce:
-                                return E_ServerStatus.Restore;
+                                return E_ServerStatus.ExecutingRestore;
 
                             default:
-                                return E_ServerStatus.Idle;
+                                return E_ServerStatus.None;
                         }
                     }
-                    else if ((thread.Id == id) && (thread.Status == CThreadObj.E_Status.Ready))
+                    else if ((thread.Id == id) && (thread.Status == CThreadObj.E_Status.Wait))
                     {
-                        return E_ServerStatus.Ready;
+                        return E_ServerStatus.Waiting;
                     }
                 }
             }
 
-            return E_ServerStatus.Idle;
+            return E_ServerStatus.None;
         }
 
         /// <summary>
@@ -335,29 +335,29 @@ namespace dalbeRel
                         switch (thread.FunctionType)
                         {
                             case E_FunctionType.Analyze:
-                                return E_ServerStatus.Analyze;
+                                return E_ServerStatus.ExecutingAnalyze;
 
                             case E_FunctionType.Distinguish:
-                                return E_ServerStatus.Filter;
+                                return E_ServerStatus.ExecutingDistinguish;
 
                             case E_FunctionType.Arrange:
-                                return E_ServerStatus.Optimise;
+                                return E_ServerStatus.ExecutingArragnge;
 
                             case E_FunctionType.RestoreForce:
-                                return E_ServerStatus.Restore;
+                                return E_ServerStatus.ExecutingRestore;
 
                             default:
-                                return E_ServerStatus.Idle;
+                                return E_ServerStatus.None;
                         }
                     }
                     else if ((thread.Id == id) && (thread.FunctionType == type)
-                        && (thread.Status == CThreadObj.E_Status.Ready))
+                        && (thread.Status == CThreadObj.E_Status.Wait))
                     {
-                        return E_ServerStatus.Ready;
+                        return E_ServerStatus.Waiting;
                     }
                 }
             }
-            return E_ServerStatus.Idle;
+            return E_ServerStatus.None;
 
         }
 
@@ -373,7 +373,7 @@ namespace dalbeRel
             {
                 if ((thread.Id == id) && (thread.FunctionType == funcType))
                 {
-                    if ((thread.Status == CThreadObj.E_Status.Running) || (thread.Status == CThreadObj.E_Status.Ready))
+                    if ((thread.Status == CThreadObj.E_Status.Running) || (thread.Status == CThreadObj.E_Status.Wait))
                     {
                         thread.StopForce();
                         break;

@@ -641,6 +641,16 @@ namespace dalbeRel
 				// 無視
 			}
 		}
+		/// <summary>
+		/// 中断・異常終了時に開いたままのレポートファイルを閉じる
+		/// </summary>
+		protected void AccessAbortFileClose()
+		{
+			FileOperationObj.CloseExecMoveReport();
+			FileOperationObj.CloseExecCompMoveReport();
+			FileOperationObj.CloseExecNonMoveReport();
+			FileOperationObj.CloseSimulationReport();
+		}
 
 		#endregion
 	}

@@ -13,5 +13,7 @@ namespace dalbeRel
         RestoreForce = 2,
         //  処分振分け
         Arrange = 3,
+        //  指定日時終了（スケジュール監視用、キューには投入しない）
+        SpecifiedStop = 4,
     };
 }
