@@ -46,7 +46,9 @@ namespace emFE_com_License
             /// <summary>SDKの無効なシステムタイム</summary>  
             LICLIB_INVALID_SYSTEMTIME,
             /// <summary>システムエラー</summary>                     
-            SYSTEMERROR
+            SYSTEMERROR,
+            /// <summary>ライセンスのエディションが対応していない（解除画面の判定用。CLicenseからは返さない）</summary>
+            ERROR_LICENSE_EDITION_NG
         };
         #endregion
 

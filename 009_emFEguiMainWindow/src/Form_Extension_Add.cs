@@ -254,7 +254,7 @@ namespace emFE_gui_MainWindow
                     // Zero means success. List items persist across toggles, so an entry is added
                     // only if no existing item has the same text; repeats within the returned list
                     // are dropped too.
-                    if (client.GetExtentionsList(CDataCommon.SetteiJyokyo, ref i_arrExtList) == 0)
+                    if (client.GetExtentionsList(CComFunc.getNowSettingEnum(), ref i_arrExtList) == 0)
                     {
                         for (int i = 0; i < i_arrExtList.Count; i++)
                         {

@@ -146,7 +146,7 @@ namespace emFE_gui_MainWindow
             btn_report.Image = global::emFE_gui_MainWindow.Properties.Resources.btn_report_invalid;
             // On success the term is appended to the label's designer text. The failure branches
             // below replace the label text completely.
-            if (eLicense == emFE_com_License.CLicense.LicenseResult.Success)
+            if (eLicense == emFE_com_License.CLicense.LicenseResult.NOERROR)
             {
                 CDataCommon.VersionInfo = Properties.Resources.com_SystemNameClient + CDataCommon.VersionNo;
                 // Only a successful check gives the schedule button its normal image. Otherwise it
@@ -168,7 +168,7 @@ namespace emFE_gui_MainWindow
 
             }
             // ハードディスク等のハードウェアコピー
-            else if (eLicense == emFE_com_License.CLicense.LicenseResult.InvalidKey)
+            else if (eLicense == emFE_com_License.CLicense.LicenseResult.INVALID_LICENSE)
             {
                 CDataCommon.VersionInfo = Properties.Resources.com_SystemNameClient + CDataCommon.VersionNo;
                 CDataCommon.LicenseTerm = Properties.Resources.license_msg_invalid;
@@ -181,19 +181,19 @@ namespace emFE_gui_MainWindow
                 // set to the unregistered text.
                 switch (eLicense)
                 {
-                    case emFE_com_License.CLicense.LicenseResult.LicenseFileNotFound:
+                    case emFE_com_License.CLicense.LicenseResult.NO_LICENSE:
                         //ライセンスが見つからないというメッセージを出力　exeと同じフォルダにライセンスファイルがありません。アプリケーションを終了します。
                         MessageBox.Show(CMessage.CS_GetMessage(3009), Properties.Resources.dlg_exp_bar_err, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
-                    case emFE_com_License.CLicense.LicenseResult.LicenseExpired:
+                    case emFE_com_License.CLicense.LicenseResult.REVOKED:
                         MessageBox.Show(CMessage.CS_GetMessage(3013), Properties.Resources.dlg_exp_bar_err, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         //"試用期間はエラー"メッセージ出力
                         break;
-                    case emFE_com_License.CLicense.LicenseResult.InvalidDate:
+                    case emFE_com_License.CLicense.LicenseResult.LICLIB_INVALID_SYSTEMTIME:
                         MessageBox.Show(CMessage.CS_GetMessage(3012), Properties.Resources.dlg_exp_bar_err, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         //"日付エラー" メッセージ出力
                         break;
-                    case emFE_com_License.CLicense.LicenseResult.InvalidProductId:
+                    case emFE_com_License.CLicense.LicenseResult.REVOCATION_UNKNOWN:
                         MessageBox.Show(CMessage.CS_GetMessage(3012), Properties.Resources.dlg_exp_bar_err, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         //"プロダクトエラー" メッセージ出力
                         break;
@@ -891,7 +891,7 @@ namespace emFE_gui_MainWindow
                                     + CComFunc.getDousastr() + "";
 
                 // 動作状況の取得
-                E_ServerStatus eDousaJyokyo = E_ServerStatus.E_SERVER_STATUS_NONE;
+                E_ServerStatus eDousaJyokyo = E_ServerStatus.None;
                 // The locals start as none, default and zero. If GetExecutionInfo leaves them
                 // unchanged, the final else branch clears the progress label.
                 E_SettingsID objSettingsID = default(E_SettingsID);
@@ -901,7 +901,7 @@ namespace emFE_gui_MainWindow
                 client.GetExecutionInfo(ref objSettingsID, ref eDousaJyokyo);
 
                 // 分析の場合
-                if (eDousaJyokyo == E_ServerStatus.E_SERVER_STATUS_ANALYZE)
+                if (eDousaJyokyo == E_ServerStatus.ExecutingAnalyze)
                 {
                     client.GetProgressAnalyze(objSettingsID, ref dblProgressRate);
                     // During analysis the rate is fetched, but the progress label is emptied
@@ -909,21 +909,21 @@ namespace emFE_gui_MainWindow
                     toolStripStatusLabel_Progress.Text = "";
                 }
                 // 整理
-                else if (eDousaJyokyo == E_ServerStatus.E_SERVER_STATUS_REARRANGE)
+                else if (eDousaJyokyo == E_ServerStatus.ExecutingArragnge)
                 {
                     client.GetProgressArrange(objSettingsID, ref dblProgressRate);
                     toolStripStatusLabel_Progress.Text = Properties.Resources.main_statusbar_exp_Sintyoku
                                                           + dblProgressRate.ToString() + "%";
                 }
                 // 復元
-                else if (eDousaJyokyo == E_ServerStatus.E_SERVER_STATUS_RESTORE)
+                else if (eDousaJyokyo == E_ServerStatus.ExecutingRestore)
                 {
                     client.GetProgressRestore(objSettingsID, ref dblProgressRate);
                     toolStripStatusLabel_Progress.Text = Properties.Resources.main_statusbar_exp_Sintyoku
                                                           + dblProgressRate.ToString() + "%";
                 }
                 // 移動
-                else if (eDousaJyokyo == E_ServerStatus.E_SERVER_STATUS_MOVE_EVENT_LOG)
+                else if (eDousaJyokyo == E_ServerStatus.ExecutingDistinguish)
                 {
                     client.GetProgressMove(objSettingsID, ref dblProgressRate);
                     toolStripStatusLabel_Progress.Text = Properties.Resources.main_statusbar_exp_Sintyoku

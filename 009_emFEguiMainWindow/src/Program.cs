@@ -58,8 +58,8 @@ namespace emFE_gui_MainWindow
             // check for server session
             //******************************
             CClient TmpClient = new CClient();
-            E_ServerStatus ServerStatus = E_ServerStatus.No_Server;
-            E_SettingsID SettingsID = E_SettingsID.Undefined;
+            E_ServerStatus ServerStatus = E_ServerStatus.None;
+            E_SettingsID SettingsID = E_SettingsID.None;
             // Both values are passed by ref and start at No_Server and Undefined, so they hold
             // those defaults if the call leaves them unset.
             int err = TmpClient.GetExecutionInfo(ref SettingsID, ref ServerStatus);

@@ -185,7 +185,7 @@ namespace emFE_gui_MainWindow
                 {
                     // A failure to clear the stored key is only traced. The user is still told the
                     // cancellation succeeded, and the dialog still returns OK.
-                    case CLicense.LicenseResult.SUCCESS:
+                    case CLicense.LicenseResult.NOERROR:
                         //  ライセンス登録解除に成功
                         // ライセンスキーをクリアし、再接続を行う
                         if (ClientOBJ.SetLicenseKey(string.Empty) != 0)
@@ -204,7 +204,7 @@ namespace emFE_gui_MainWindow
                         break;
 
 
-                    case CLicense.LicenseResult.ERROR_FROM_AX:
+                    case CLicense.LicenseResult.INVALID_LICENSE:
                         //  AXからのエラー内容が不正な場合
                         // 前画面に戻る
                         MessageBox.Show(CMessage.CS_GetMessage(3005), global::emFE_gui_MainWindow.Properties.Resources.license_bar_unregist, MessageBoxButtons.OK, MessageBoxIcon.Error);	// ライセンス解除に失敗しました
@@ -215,21 +215,21 @@ namespace emFE_gui_MainWindow
 
                     // This case and the three after it end the dialog without OK, so the key
                     // cannot be retried from here.
-                    case CLicense.LicenseResult.ERROR_LICENSE_NOT_CANCELLABLE:
+                    case CLicense.LicenseResult.NO_LICENSE:
                         // ライセンスが解除不能の場合
                         // エラーメッセージを出す
                         MessageBox.Show(CMessage.CS_GetMessage(3007), global::emFE_gui_MainWindow.Properties.Resources.license_bar_unregist, MessageBoxButtons.OK, MessageBoxIcon.Error);	// 登録されていないライセンスのため、解除できません。
                         this.Close();
                         break;
 
-                    case CLicense.LicenseResult.ERROR_LICENSE_ALREADY_ISSUED:
+                    case CLicense.LicenseResult.ALREADY_REGISTERED:
                         // 追加発行済みのライセンスは解除不能の場合
                         // エラーメッセージを出す
                         MessageBox.Show(CMessage.CS_GetMessage(3013), global::emFE_gui_MainWindow.Properties.Resources.license_bar_unregist, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         this.Close();
                         break;
 
-                    case CLicense.LicenseResult.ERROR_LICENSE_TRIAL_NG:
+                    case CLicense.LicenseResult.REVOCATION_UNKNOWN:
                         // 体験版キーは解除不要
                         // エラーメッセージを出す
                         MessageBox.Show(CMessage.CS_GetMessage(3011), global::emFE_gui_MainWindow.Properties.Resources.license_bar_unregist, MessageBoxButtons.OK, MessageBoxIcon.Error);	// 体験版ライセンスは解除不要です。

@@ -191,7 +191,7 @@ namespace emFE_gui_MainWindow
                     // A failure to write the licence file is only logged; the success message and
                     // DialogResult.OK still follow, because CS_RegisterLicense has already
                     // returned Enable.
-                    case CLicense.LicenseResult.Enable:
+                    case CLicense.LicenseResult.NOERROR:
                         // ライセンスファイル出力
                         if (ClientOBJ.SetLicenseKey(m_strLicenseKey) != 0)
                         {
@@ -207,30 +207,30 @@ namespace emFE_gui_MainWindow
                         return;
                     // Invalid key or wrong machine: the dialog stays open with focus back in the
                     // key box so the user can retry.
-                    case CLicense.LicenseResult.Error:
+                    case CLicense.LicenseResult.INVALID_LICENSE:
                         MessageBox.Show(CMessage.CS_GetMessage(3002), Properties.Resources.license_bar_regist, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         this.txLicenseKey.Focus();
                         return;
-                    case CLicense.LicenseResult.ErrorMachine:
+                    case CLicense.LicenseResult.ALREADY_REGISTERED:
                         MessageBox.Show(CMessage.CS_GetMessage(3003), Properties.Resources.license_bar_regist, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         this.txLicenseKey.Focus();
                         return;
                     // Date, expiry and licence-count failures close the dialog instead of allowing
                     // another attempt.
-                    case CLicense.LicenseResult.ErrorLessDate:
+                    case CLicense.LicenseResult.LICLIB_INVALID_SYSTEMTIME:
                         MessageBox.Show(CMessage.CS_GetMessage(3006), Properties.Resources.license_bar_regist, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         this.Close();
                         return;
-                    case CLicense.LicenseResult.ErrorExpire:
+                    case CLicense.LicenseResult.REVOKED:
                         MessageBox.Show(CMessage.CS_GetMessage(3013), Properties.Resources.license_bar_regist, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         this.Close();
                         return;
                     // Both count shortages show the same message, 3010.
-                    case CLicense.LicenseResult.ErrorLicenseCountInsufficient:
+                    case CLicense.LicenseResult.NO_LICENSE:
                         MessageBox.Show(CMessage.CS_GetMessage(3010), Properties.Resources.license_bar_regist, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         this.Close();
                         return;
-                    case CLicense.LicenseResult.ErrorUserCountInsufficientLicense:
+                    case CLicense.LicenseResult.REVOCATION_UNKNOWN:
                         MessageBox.Show(CMessage.CS_GetMessage(3010), Properties.Resources.license_bar_regist, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         this.Close();
                         // No code follows the switch, so break here ends the handler just as

@@ -92,7 +92,7 @@ namespace emFE_gui_MainWindow
         {
             CTrace TraceOBJ = new CTrace(m_className, MethodBase.GetCurrentMethod().Name);
 
-            E_ServerStatus status = E_ServerStatus.InvalidStatus;
+            E_ServerStatus status = E_ServerStatus.None;
             E_SettingsID setteiid = CComFunc.getNowSettingEnum();
             CConfig config = new CConfig();
 
@@ -113,19 +113,19 @@ namespace emFE_gui_MainWindow
             {
                 switch (status)
                 {
-                    case E_ServerStatus.RunningAnalisys:
+                    case E_ServerStatus.ExecutingAnalyze:
                         this.button_BunsekiStop.Enabled = true;
                         this.button_startnow.Enabled = false;
                         this.label_Jotai.Text = Properties.Resources.com_Jotai_Bunseki;
 
                         break;
-                    case E_ServerStatus.WaitingAnalisys:
+                    case E_ServerStatus.Waiting:
                         this.button_BunsekiStop.Enabled = true;
                         this.button_startnow.Enabled = false;
                         this.label_Jotai.Text = Properties.Resources.com_Jotai_Waiting;
 
                         break;
-                    case E_ServerStatus.InvalidStatus:
+                    case E_ServerStatus.None:
                         this.button_BunsekiStop.Enabled = false;
                         if(!this.checkBox_yoteistart.Checked)
                         {
@@ -218,11 +218,11 @@ namespace emFE_gui_MainWindow
             CTrace TraceOBJ = new CTrace(m_className, MethodBase.GetCurrentMethod().Name);
             try
             {
-                E_SettingsID setteiid = E_SettingsID.setting1;
+                E_SettingsID setteiid = E_SettingsID.Settings1;
 
                 if (CDataCommon.SetteiJyokyo == E_Settei.setting1)
                 {
-                    setteiid = E_SettingsID.setting1;
+                    setteiid = E_SettingsID.Settings1;
                 }
 
                 if (client.AnalyzeImmediate(setteiid) != 0)
@@ -246,11 +246,11 @@ namespace emFE_gui_MainWindow
             CTrace TraceOBJ = new CTrace(m_className, MethodBase.GetCurrentMethod().Name);
             try
             {
-                E_SettingsID setteiid = E_SettingsID.setting1;
+                E_SettingsID setteiid = E_SettingsID.Settings1;
 
                 if (CDataCommon.SetteiJyokyo == E_Settei.setting1)
                 {
-                    setteiid = E_SettingsID.setting1;
+                    setteiid = E_SettingsID.Settings1;
                 }
 
                 if (client.StopAnalize(setteiid) != 0)

@@ -170,14 +170,14 @@ namespace emFE_gui_MainWindow
 			this.comboBox_dousa1_tanyi.SelectedIndex = (int)aCconfig.Configs[idx].TermVal;
 			
 			//「条件日時」と「移動条件」別に表示対策フラグ
-			if ((aCconfig.Configs[idx].FileType == CConfig.E_FileType.CreateAccess_A ) 
-				|| (aCconfig.Configs[idx].FileType == CConfig.E_FileType.CreateAccess_B))
+			if ((aCconfig.Configs[idx].FileType == CConfig.E_FileType.Access ) 
+				|| (aCconfig.Configs[idx].FileType == CConfig.E_FileType.NotAccess))
 			{
 				//条件日時がアクセス日時の場合
 				setComboDousa1Joken(0);
 			} 
-			else if ((aCconfig.Configs[idx].FileType == CConfig.E_FileType.LastAccess_A) 
-				|| (aCconfig.Configs[idx].FileType == CConfig.E_FileType.LastAccess_B ))
+			else if ((aCconfig.Configs[idx].FileType == CConfig.E_FileType.Update) 
+				|| (aCconfig.Configs[idx].FileType == CConfig.E_FileType.NotUpdate ))
 			{
 				//条件日時が更新日時の場合
 				setComboDousa1Joken(1);
@@ -189,9 +189,9 @@ namespace emFE_gui_MainWindow
 			}
 
 			//「条件日時」と「移動条件」の表示
-			if ((aCconfig.Configs[idx].FileType == CConfig.E_FileType.CreateAccess_B) 
-				|| (aCconfig.Configs[idx].FileType == CConfig.E_FileType.LastAccess_B )
-				|| (aCconfig.Configs[idx].FileType == CConfig.E_FileType.None ))
+			if ((aCconfig.Configs[idx].FileType == CConfig.E_FileType.NotAccess) 
+				|| (aCconfig.Configs[idx].FileType == CConfig.E_FileType.NotUpdate )
+				|| (aCconfig.Configs[idx].FileType == CConfig.E_FileType.NotCreate ))
 			{
 				// Index 0 stands for the B kinds and None, and 1 for the A kinds. It is set after
 				// setComboDousa1Joken, because that method clears the items and resets the choice
@@ -384,11 +384,11 @@ namespace emFE_gui_MainWindow
 			{
 				if (comboBox_dousa1_Joken.SelectedIndex == 0)
 				{
-					aCconfig.Configs[idx].FileType = CConfig.E_FileType.CreateAccess_B; 
+					aCconfig.Configs[idx].FileType = CConfig.E_FileType.NotAccess; 
 				} 
 				else
 				{
-					aCconfig.Configs[idx].FileType = CConfig.E_FileType.CreateAccess_A; 
+					aCconfig.Configs[idx].FileType = CConfig.E_FileType.Access; 
 				}
 
 			}
@@ -396,22 +396,22 @@ namespace emFE_gui_MainWindow
 			{
 				if (comboBox_dousa1_Joken.SelectedIndex == 0)
 				{
-					aCconfig.Configs[idx].FileType = CConfig.E_FileType.LastAccess_B; 
+					aCconfig.Configs[idx].FileType = CConfig.E_FileType.NotUpdate; 
 				} 
 				else
 				{
-					aCconfig.Configs[idx].FileType = CConfig.E_FileType.LastAccess_A; 
+					aCconfig.Configs[idx].FileType = CConfig.E_FileType.Update; 
 				}
 			} 
 			else
 			{
 				if (comboBox_dousa1_Joken.SelectedIndex == 0)
 				{
-					aCconfig.Configs[idx].FileType = CConfig.E_FileType.None ; 
+					aCconfig.Configs[idx].FileType = CConfig.E_FileType.NotCreate ; 
 				}
 				else
 				{
-					aCconfig.Configs[idx].FileType = CConfig.E_FileType.Create_A; 
+					aCconfig.Configs[idx].FileType = CConfig.E_FileType.Create; 
 				}
 
 			}
@@ -1347,11 +1347,11 @@ namespace emFE_gui_MainWindow
 					this.textBox_dousa1_suuchi.SelectAll();
 					switch ((CConfig.E_TermVal)this.comboBox_dousa1_tanyi.SelectedIndex)
 					{
-						case CConfig.E_TermVal.TermYear:
+						case CConfig.E_TermVal.Year:
 							return  -9;
-						case CConfig.E_TermVal.TermMonth:
+						case CConfig.E_TermVal.Month:
 							return  -10;
-						case CConfig.E_TermVal.TermDay:
+						case CConfig.E_TermVal.Day:
 							return  -11;									
 					}
 				}
@@ -1401,11 +1401,11 @@ namespace emFE_gui_MainWindow
 					this.textBox_dousa1_suuchi.SelectAll();
 					switch ((CConfig.E_TermVal)this.comboBox_dousa1_tanyi.SelectedIndex)
 					{
-						case CConfig.E_TermVal.TermYear:
+						case CConfig.E_TermVal.Year:
 							return  -9;
-						case CConfig.E_TermVal.TermMonth:
+						case CConfig.E_TermVal.Month:
 							return  -10;
-						case CConfig.E_TermVal.TermDay:
+						case CConfig.E_TermVal.Day:
 							return  -11;
 					}
 				}
@@ -1455,7 +1455,7 @@ namespace emFE_gui_MainWindow
 					// allow.
 					switch ((CConfig.E_TermVal)this.comboBox_dousa1_tanyi.SelectedIndex)
 					{
-						case CConfig.E_TermVal.TermYear:
+						case CConfig.E_TermVal.Year:
 									if ((nStr1 < 1) || (25 < nStr1))
 									{
 										//過去入力チェック
@@ -1464,7 +1464,7 @@ namespace emFE_gui_MainWindow
 										return  -9;
 									} 
 									break;
-						case CConfig.E_TermVal.TermMonth:
+						case CConfig.E_TermVal.Month:
 									if ((nStr1 < 1) || (300 < nStr1))
 									{
 										//過去入力チェック
@@ -1473,7 +1473,7 @@ namespace emFE_gui_MainWindow
 										return  -10;
 									} 
 									break;
-						case CConfig.E_TermVal.TermDay:
+						case CConfig.E_TermVal.Day:
 									if ((nStr1 < 1) || (9999 < nStr1))
 									{
 										//過去入力チェック
@@ -1661,14 +1661,14 @@ namespace emFE_gui_MainWindow
 			{
 				if (comboBox_dousa1_Joken.SelectedIndex == 0)
 				{
-					if(aCconfig.Configs[idx].FileType != CConfig.E_FileType.CreateAccess_B)
+					if(aCconfig.Configs[idx].FileType != CConfig.E_FileType.NotAccess)
 					{
 						return true;
 					}
 				} 
 				else
 				{
-					if(aCconfig.Configs[idx].FileType != CConfig.E_FileType.CreateAccess_A)
+					if(aCconfig.Configs[idx].FileType != CConfig.E_FileType.Access)
 					{
 						return true;
 					}
@@ -1680,14 +1680,14 @@ namespace emFE_gui_MainWindow
 			{
 				if (comboBox_dousa1_Joken.SelectedIndex == 0)
 				{
-					if(aCconfig.Configs[idx].FileType != CConfig.E_FileType.LastAccess_B)
+					if(aCconfig.Configs[idx].FileType != CConfig.E_FileType.NotUpdate)
 					{
 						return true;
 					}
 				} 
 				else
 				{
-					if(aCconfig.Configs[idx].FileType != CConfig.E_FileType.LastAccess_A)
+					if(aCconfig.Configs[idx].FileType != CConfig.E_FileType.Update)
 					{
 						return true;
 					}
@@ -1698,14 +1698,14 @@ namespace emFE_gui_MainWindow
 			{
 				if (comboBox_dousa1_Joken.SelectedIndex == 0)
 				{
-					if(aCconfig.Configs[idx].FileType != CConfig.E_FileType.None)
+					if(aCconfig.Configs[idx].FileType != CConfig.E_FileType.NotCreate)
 					{
 						return true;
 					}
 				}
 				else
 				{
-					if(aCconfig.Configs[idx].FileType != CConfig.E_FileType.Create_A)
+					if(aCconfig.Configs[idx].FileType != CConfig.E_FileType.Create)
 					{
 						return true;
 					}

@@ -506,39 +506,39 @@ namespace emFE_gui_MainWindow
             {
                 // The command button was disabled above, but setting Checked in code still selects
                 // it, so a saved NONE type is still shown.
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.NONE:
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.FromCommand:
                     // [コマンドから実行]
                     this.radioButton_Command.Checked = true;
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.EVERY_DAY:		            
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.EveryDay:		            
                     // [毎日実行]
                     this.radioButton_mainichi.Checked = true;
                     // 毎日実行の時間を表示
                     this.uc_mainichi.setDisp(config);
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.WEEKLY:	
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.EveryWeek:	
                     // [毎週実行]
                     this.radioButton_maisyu.Checked = true;
                     // 曜日の設定状況を表示
                     this.uc_youbi.setDisp(config);
                     break;
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.DURING_PERIOD:	
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifyDate:	
                     // [日時指定]
                     this.radioButton_nichiji.Checked = true;
                     // 設定日時を表示
                     this.uc_nichiji.setDisp(config);
                     break;                                      
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.CONTINUAL:		            
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.Always:		            
                     // [常時実行]
                     this.radioButton_jyouji.Checked = true;
                     break;                                      
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.NOW:		            
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.Now:		            
                     // [今すぐ実行]
                     this.radioButton_now.Checked = true;
                     // 実行ボタンの使用可能、不可能を切り分ける
                     this.uc_now.JikkouControlByStatus();
                     break;                                      
-                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.DISABLE:	
+                case emFE_api_InterfaceObj.CConfig.E_ScheduleType.None:	
                     // [実行しない]
                     this.radioButton_uketukenai.Checked = true;
                     break;
@@ -576,13 +576,13 @@ namespace emFE_gui_MainWindow
             if (this.radioButton_Command.Checked)
             {
                 // [コマンドから実行]
-                config.Configs[nowSettingEnum].ScheduleType = emFE_api_InterfaceObj.CConfig.E_ScheduleType.NONE;
+                config.Configs[nowSettingEnum].ScheduleType = emFE_api_InterfaceObj.CConfig.E_ScheduleType.FromCommand;
             }
             
             if (this.radioButton_mainichi.Checked)
             {
                 // [毎日]
-                config.Configs[nowSettingEnum].ScheduleType =  emFE_api_InterfaceObj.CConfig.E_ScheduleType.EVERY_DAY;
+                config.Configs[nowSettingEnum].ScheduleType =  emFE_api_InterfaceObj.CConfig.E_ScheduleType.EveryDay;
                 this.uc_mainichi.getDisp(ref config);
             }
             else
@@ -596,7 +596,7 @@ namespace emFE_gui_MainWindow
             if (this.radioButton_maisyu.Checked)
             {
                 // [曜日指定]
-                config.Configs[nowSettingEnum].ScheduleType =  emFE_api_InterfaceObj.CConfig.E_ScheduleType.WEEKLY;
+                config.Configs[nowSettingEnum].ScheduleType =  emFE_api_InterfaceObj.CConfig.E_ScheduleType.EveryWeek;
                 this.uc_youbi.getDisp(ref config);
             }
             else
@@ -608,7 +608,7 @@ namespace emFE_gui_MainWindow
             if (this.radioButton_nichiji.Checked)
             {
                 // 日時指定
-                config.Configs[nowSettingEnum].ScheduleType =  emFE_api_InterfaceObj.CConfig.E_ScheduleType.DURING_PERIOD;
+                config.Configs[nowSettingEnum].ScheduleType =  emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifyDate;
                 this.uc_nichiji.getDisp(ref config);
             }
             else
@@ -621,19 +621,19 @@ namespace emFE_gui_MainWindow
             if (this.radioButton_jyouji.Checked)
             {
                 // 常時実行
-                config.Configs[nowSettingEnum].ScheduleType =  emFE_api_InterfaceObj.CConfig.E_ScheduleType.CONTINUAL;
+                config.Configs[nowSettingEnum].ScheduleType =  emFE_api_InterfaceObj.CConfig.E_ScheduleType.Always;
             }
             
             if (this.radioButton_now.Checked)
             {
                 // 今すぐ実行
-                config.Configs[nowSettingEnum].ScheduleType =  emFE_api_InterfaceObj.CConfig.E_ScheduleType.NOW;
+                config.Configs[nowSettingEnum].ScheduleType =  emFE_api_InterfaceObj.CConfig.E_ScheduleType.Now;
             }
             
             if (this.radioButton_uketukenai.Checked)
             {
                 // 実行しない
-                config.Configs[nowSettingEnum].ScheduleType =  emFE_api_InterfaceObj.CConfig.E_ScheduleType.DISABLE;
+                config.Configs[nowSettingEnum].ScheduleType =  emFE_api_InterfaceObj.CConfig.E_ScheduleType.None;
             }
             // This method never returns false.
             return true;
@@ -677,7 +677,7 @@ namespace emFE_gui_MainWindow
             // first, and a mode's sub-view is asked only when the type already matches.
             int nowSettingEnum = (int)CDataCommon.SetteiJyokyo;
 
-            if (this.radioButton_Command.Checked && config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.NONE)
+            if (this.radioButton_Command.Checked && config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.FromCommand)
             {
                 // [コマンドから実行]
                 return true;
@@ -686,7 +686,7 @@ namespace emFE_gui_MainWindow
             if (this.radioButton_mainichi.Checked)
             {
                 // [毎日]
-                if (config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.EVERY_DAY)
+                if (config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.EveryDay)
                 {
                     return true;
                 }
@@ -700,7 +700,7 @@ namespace emFE_gui_MainWindow
             if (this.radioButton_maisyu.Checked)
             {
                 // [曜日指定]
-                if (config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.WEEKLY)
+                if (config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.EveryWeek)
                 {
                     return true;
                 }
@@ -714,7 +714,7 @@ namespace emFE_gui_MainWindow
             if (this.radioButton_nichiji.Checked)
             {
                 // 日時指定
-                if (config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.DURING_PERIOD)
+                if (config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifyDate)
                 {
                     return true;
                 }
@@ -725,13 +725,13 @@ namespace emFE_gui_MainWindow
                 }
             }
 
-            if (this.radioButton_jyouji.Checked && config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.CONTINUAL)
+            if (this.radioButton_jyouji.Checked && config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.Always)
             {
                 // 常時実行
                 return true;
             }
             
-            if (this.radioButton_now.Checked && config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.NOW)
+            if (this.radioButton_now.Checked && config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.Now)
             {
                 // 今すぐ実行
                 return true;
@@ -739,7 +739,7 @@ namespace emFE_gui_MainWindow
             
             // If no radio button is checked, none of these blocks matches and the method reports
             // no change.
-            if (this.radioButton_uketukenai.Checked && config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.DISABLE)
+            if (this.radioButton_uketukenai.Checked && config.Configs[nowSettingEnum].ScheduleType != emFE_api_InterfaceObj.CConfig.E_ScheduleType.None)
             {
                 // 実行しない
                 return true;

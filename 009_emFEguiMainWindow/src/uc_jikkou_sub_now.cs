@@ -65,7 +65,7 @@ namespace emFE_gui_MainWindow
             CTrace trace = new CTrace(m_className, MethodBase.GetCurrentMethod().Name);
 
             //判定ステータス用
-            E_ServerStatus judgeStatus = E_ServerStatus.Invalid;
+            E_ServerStatus judgeStatus = E_ServerStatus.None;
 
             //ステータス取得
             if (this.client.GetDistinguishStatus(CComFunc.getNowSettingEnum(), ref judgeStatus) == (int)E_ReturnValue.RET_OK)
@@ -74,15 +74,15 @@ namespace emFE_gui_MainWindow
                 // progress. Unknown and every other status enable it.
                 switch (judgeStatus)
                 {
-                    case E_ServerStatus.WorkingDistinguish:
+                    case E_ServerStatus.ExecutingDistinguish:
                         //判定実施中
                         this.btn_jikkou.Enabled = false;
                         break;
-                    case E_ServerStatus.ExecutingInformation:
+                    case E_ServerStatus.ExecutingAnalyze:
                         //情報更新中
                         this.btn_jikkou.Enabled = false;
                         break;
-                    case E_ServerStatus.Unknown:
+                    case E_ServerStatus.None:
                         //不明
                         this.btn_jikkou.Enabled = true;
                         break;
@@ -118,12 +118,12 @@ namespace emFE_gui_MainWindow
             CTrace trace = new CTrace(m_className, MethodBase.GetCurrentMethod().Name);
 
             //設定ＩＤ
-            E_SettingsID e_Set = E_SettingsID.Id1;
+            E_SettingsID e_Set = E_SettingsID.Settings1;
 
             //＊＊設定状況を判定＊＊
             if (CDataCommon.SetteiJyokyo == E_Settei.setting1)
             {
-                e_Set = E_SettingsID.Id1;
+                e_Set = E_SettingsID.Settings1;
             }
 
             //＊＊即時判定の実行＊＊

@@ -87,7 +87,7 @@ namespace emFE_gui_MainWindow
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, System.Reflection.MethodBase.GetCurrentMethod().Name);
             // This is read only after a query returns 0. The same variable is reused for the
             // arrange status below.
-            E_ServerStatus state = E_ServerStatus.Finished;
+            E_ServerStatus state = E_ServerStatus.None;
 
             // 現在の設定番号取得
             E_SettingsID curSetting = Class.CComFunc.getNowSettingEnum();
@@ -100,13 +100,13 @@ namespace emFE_gui_MainWindow
                 // Canceling, any other state or a failed query keeps it disabled.
                 switch (state)
                 {
-                    case E_ServerStatus.Ready:
+                    case E_ServerStatus.Waiting:
                         isStart = false;
                         break;
-                    case E_ServerStatus.Canceling:
+                    case E_ServerStatus.ExecutingDistinguish:
                         isStart = false;
                         break;
-                    case E_ServerStatus.Finished:
+                    case E_ServerStatus.None:
                         isStart = true;
                         break;
                     default:
@@ -128,13 +128,13 @@ namespace emFE_gui_MainWindow
                     // restore and arrange must be idle before another action can start.
                     switch (state)
                     {
-                        case E_ServerStatus.Running:
+                        case E_ServerStatus.ExecutingArragnge:
                             this.button_jikkou.Enabled = false;
                             break;
-                        case E_ServerStatus.Canceling:
+                        case E_ServerStatus.ExecutingDistinguish:
                             this.button_jikkou.Enabled = false;
                             break;
-                        case E_ServerStatus.Finished:
+                        case E_ServerStatus.None:
                             this.button_jikkou.Enabled = true;
                             break;
                         default:
@@ -273,11 +273,11 @@ namespace emFE_gui_MainWindow
             int ret = 0;
             DialogResult dr = DialogResult.OK;
 
-            E_SettingsID settings = E_SettingsID.setting1;
+            E_SettingsID settings = E_SettingsID.Settings1;
 
             if (CDataCommon.SetteiJyokyo == Class.E_Settei.setting1)
             {
-                settings = E_SettingsID.setting1;
+                settings = E_SettingsID.Settings1;
             }
 
             if (radioButton_sakujyo.Checked)
@@ -366,13 +366,13 @@ namespace emFE_gui_MainWindow
             // SetteiJyokyo cast to int must be a valid index into Configs. symbolic allows only
             // delete. file_name allows delete and force restore. Any other method allows all
             // three.
-            if (config.Configs[m_SettingIndex].FileMoveMethod == CConfig.E_FileMoveMethod.symbolic )
+            if (config.Configs[m_SettingIndex].FileMoveMethod == CConfig.E_FileMoveMethod.SymbolicLinkMove )
             {
                 // 整理ボタンの制御
                 this.radioButton_seiri.Enabled = false;
                 this.radioButton_fukugen.Enabled = false;
             }
-            else if (config.Configs[m_SettingIndex].FileMoveMethod == CConfig.E_FileMoveMethod.file_name)
+            else if (config.Configs[m_SettingIndex].FileMoveMethod == CConfig.E_FileMoveMethod.MoveOnly)
             {
                 // ファイル名
                 this.radioButton_fukugen.Enabled = true;

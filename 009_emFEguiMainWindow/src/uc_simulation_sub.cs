@@ -101,7 +101,7 @@ namespace emFE_gui_MainWindow
         int m_NowComboIndex = 0;    //comboBox_jokenの前回値をキープする
 
         // ファイル移動方法(コピー　直接移動)取得用 
-        public CConfig.E_FileMoveMethod m_FileMoveMethod = CConfig.E_FileMoveMethod.COPY;       
+        public CConfig.E_FileMoveMethod m_FileMoveMethod = CConfig.E_FileMoveMethod.Copy;       
 
         //画面部品
         private System.ComponentModel.IContainer components = null;
@@ -217,26 +217,26 @@ namespace emFE_gui_MainWindow
             // settings and not from m_IsExec.
             client.GetConfiguration(ref cConfig);
 
-            CConfig.E_FileType eFileType = CConfig.E_FileType.EXECUTED;
+            CConfig.E_FileType eFileType = CConfig.E_FileType.NotAccess;
 
-            if (cConfig.Configs[(int)eSetting].FileType == CConfig.E_FileType.EXECUTED 
-                || cConfig.Configs[(int)eSetting].FileType == CConfig.E_FileType.EXECUTED_COMP
-                || cConfig.Configs[(int)eSetting].FileType == CConfig.E_FileType.COMP_EXECUTED)
+            if (cConfig.Configs[(int)eSetting].FileType == CConfig.E_FileType.NotAccess 
+                || cConfig.Configs[(int)eSetting].FileType == CConfig.E_FileType.NotUpdate
+                || cConfig.Configs[(int)eSetting].FileType == CConfig.E_FileType.NotCreate)
             {
 
                 if (comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Access)
                 {
-                    eFileType = CConfig.E_FileType.EXECUTED;
+                    eFileType = CConfig.E_FileType.NotAccess;
                 }
                 else if(comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Update )
                 {
-                    eFileType = CConfig.E_FileType.EXECUTED_COMP;
+                    eFileType = CConfig.E_FileType.NotUpdate;
 
                 }
 
                 else
                 {
-                    eFileType = CConfig.E_FileType.COMP_EXECUTED;
+                    eFileType = CConfig.E_FileType.NotCreate;
                 }
                 bCompressStatus = true;
 
@@ -245,17 +245,17 @@ namespace emFE_gui_MainWindow
             {
                 if (comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Access)
                 {
-                    eFileType = CConfig.E_FileType.QUIT;
+                    eFileType = CConfig.E_FileType.Access;
                 }
                 else if (comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Update)
                 {
-                    eFileType = CConfig.E_FileType.QUIT_COMP;
+                    eFileType = CConfig.E_FileType.Update;
 
                 }
 
                 else
                 {
-                    eFileType = CConfig.E_FileType.COMP_QUIT;
+                    eFileType = CConfig.E_FileType.Create;
                 }
             }
 
@@ -309,7 +309,7 @@ namespace emFE_gui_MainWindow
                 else
                 {
                     E_SettingsID eSetting = CComFunc.getNowSettingEnum();
-                    CConfig.E_FileType eFileType = CConfig.E_FileType.EXECUTED;
+                    CConfig.E_FileType eFileType = CConfig.E_FileType.NotAccess;
 
                     // The group here comes from m_IsExec, set in setDisp, not from a fresh read of
                     // the configuration as in button1_Click.
@@ -317,33 +317,33 @@ namespace emFE_gui_MainWindow
                     {
                         if (this.m_IsExec)//expフォルダに移動される予定だったとき
                         {
-                            eFileType = CConfig.E_FileType.EXECUTED;
+                            eFileType = CConfig.E_FileType.NotAccess;
                         }
                         else//keepフォルダに移動される予定のとき
                         {
-                            eFileType = CConfig.E_FileType.QUIT;
+                            eFileType = CConfig.E_FileType.Access;
                         }
                     }
                     else if (comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Update)
                     {
                         if (this.m_IsExec)//expフォルダに移動される予定だったとき
                         {
-                            eFileType = CConfig.E_FileType.EXECUTED_COMP;
+                            eFileType = CConfig.E_FileType.NotUpdate;
                         }
                         else//keepフォルダに移動される予定のとき
                         {
-                            eFileType = CConfig.E_FileType.QUIT_COMP;
+                            eFileType = CConfig.E_FileType.Update;
                         }
                     }
                     else
                     {
                         if (this.m_IsExec)//expフォルダに移動される予定だったとき
                         {
-                            eFileType = CConfig.E_FileType.COMP_EXECUTED;
+                            eFileType = CConfig.E_FileType.NotCreate;
                         }
                         else//keepフォルダに移動される予定のとき
                         {
-                            eFileType = CConfig.E_FileType.COMP_QUIT;
+                            eFileType = CConfig.E_FileType.Create;
                         }
                     }
 
@@ -384,9 +384,9 @@ namespace emFE_gui_MainWindow
 
             m_FileMoveMethod = config.Configs[(int)setting].FileMoveMethod;
 
-            if (config.Configs[(int)setting].FileType == CConfig.E_FileType.EXECUTED
-                || config.Configs[(int)setting].FileType == CConfig.E_FileType.EXECUTED_COMP
-                || config.Configs[(int)setting].FileType == CConfig.E_FileType.COMP_EXECUTED)
+            if (config.Configs[(int)setting].FileType == CConfig.E_FileType.NotAccess
+                || config.Configs[(int)setting].FileType == CConfig.E_FileType.NotUpdate
+                || config.Configs[(int)setting].FileType == CConfig.E_FileType.NotCreate)
             {
                 m_IsExec = true;
             }
@@ -396,13 +396,13 @@ namespace emFE_gui_MainWindow
             }
 
             //保存期間設定を日数に変換
-            if (config.Configs[(int)setting].TermVal == CConfig.E_TermVal.YEAR)
+            if (config.Configs[(int)setting].TermVal == CConfig.E_TermVal.Year)
             {
                 // Fixed lengths are used: 2 years become 730 days and 3 months become 90 days. Any
                 // other unit is taken as days.
                 m_BoundDay = config.Configs[(int)setting].PastVal * 365;
             }
-            else if (config.Configs[(int)setting].TermVal == CConfig.E_TermVal.MONTH)
+            else if (config.Configs[(int)setting].TermVal == CConfig.E_TermVal.Month)
             {
                 m_BoundDay = config.Configs[(int)setting].PastVal * 30;
             }
@@ -412,7 +412,7 @@ namespace emFE_gui_MainWindow
             }
 
             //シミュレーション日付条件
-            if (config.Configs[(int)setting].DateCondition == CConfig.E_DateCondition.ACCESS)
+            if (config.Configs[(int)setting].DateCondition == CConfig.E_DateCondition.Access)
             {
                 // Setting SelectedIndex raises SelectedIndexChanged before m_NowComboIndex
                 // changes, so the handler resets the display. If DateCondition matches none of the
@@ -420,12 +420,12 @@ namespace emFE_gui_MainWindow
                 comboBox_joken.SelectedIndex = (int)E_Simulate_Condition.Access;
                 m_NowComboIndex = (int)E_Simulate_Condition.Access;
             }
-            else if (config.Configs[(int)setting].DateCondition == CConfig.E_DateCondition.UPDATE)
+            else if (config.Configs[(int)setting].DateCondition == CConfig.E_DateCondition.Update)
             {
                 comboBox_joken.SelectedIndex = (int)E_Simulate_Condition.Update;
                 m_NowComboIndex = (int)E_Simulate_Condition.Update;
             }
-            else if (config.Configs[(int)setting].DateCondition == CConfig.E_DateCondition.CREATE)
+            else if (config.Configs[(int)setting].DateCondition == CConfig.E_DateCondition.Create)
             {
                 comboBox_joken.SelectedIndex = (int)E_Simulate_Condition.Create;
                 m_NowComboIndex = (int)E_Simulate_Condition.Create;
@@ -993,7 +993,7 @@ namespace emFE_gui_MainWindow
                     }
 
                     //移動先フォルダにファイルが存在するとき
-                    if (m_FileMoveMethod == CConfig.E_FileMoveMethod.COPY && m_IsFileRestoration == true)
+                    if (m_FileMoveMethod == CConfig.E_FileMoveMethod.Copy && m_IsFileRestoration == true)
                     {
                         // Keep lists count only with COPY and m_IsFileRestoration. Otherwise only
                         // the target lists feed the split.
@@ -1063,7 +1063,7 @@ namespace emFE_gui_MainWindow
                     }
 
                     //移動先フォルダにファイルが存在するとき
-                    if (m_FileMoveMethod == CConfig.E_FileMoveMethod.COPY && m_IsFileRestoration == true)
+                    if (m_FileMoveMethod == CConfig.E_FileMoveMethod.Copy && m_IsFileRestoration == true)
                     {
                         for (iLoopLoopCnt = 0; iLoopLoopCnt < SimuObj.KeepSimulationListUpdate.Count; iLoopLoopCnt++)//標準ファイルリストの要素数
                         {
@@ -1130,7 +1130,7 @@ namespace emFE_gui_MainWindow
                     }
 
                     //移動先フォルダにファイルが存在するとき
-                    if (m_FileMoveMethod == CConfig.E_FileMoveMethod.COPY && m_IsFileRestoration == true)
+                    if (m_FileMoveMethod == CConfig.E_FileMoveMethod.Copy && m_IsFileRestoration == true)
                     {
                         for (iLoopLoopCnt = 0; iLoopLoopCnt < SimuObj.KeepSimulationListCreate.Count; iLoopLoopCnt++)//標準ファイルリストの要素数
                         {

@@ -68,11 +68,11 @@ namespace emFE_gui_MainWindow
             {
                 // If GetExecutionInfoByID leaves this unchanged, NoConnection falls to the default
                 // branch and shows com_Jotai_Taiki.
-                E_ServerStatus eStatus = E_ServerStatus.NoConnection;
+                E_ServerStatus eStatus = E_ServerStatus.None;
                 E_SettingsID eSetting = E_SettingsID.None;
 
                 // Only setting 1 maps to a server ID; any other number keeps None for the query.
-                if (iSettingNo == 1) eSetting = E_SettingsID.Setting1;
+                if (iSettingNo == 1) eSetting = E_SettingsID.Settings1;
 
                 // Status is checked in this order: an invalid setting shows SettingInvalid, and a
                 // valid setting missing either folder shows NoSetting. Only a valid setting with
@@ -92,16 +92,16 @@ namespace emFE_gui_MainWindow
                         {
                             switch (eStatus)
                             {
-                                case E_ServerStatus.Analysis:
+                                case E_ServerStatus.ExecutingAnalyze:
                                     lbCurrentStatus.Text = Properties.Resources.com_Jotai_Bunseki;
                                     break;
-                                case E_ServerStatus.Move:
+                                case E_ServerStatus.ExecutingDistinguish:
                                     lbCurrentStatus.Text = Properties.Resources.com_Jotai_Idou;
                                     break;
-                                case E_ServerStatus.Organize:
+                                case E_ServerStatus.ExecutingArragnge:
                                     lbCurrentStatus.Text = Properties.Resources.com_Jotai_Seiri;
                                     break;
-                                case E_ServerStatus.Recovery:
+                                case E_ServerStatus.ExecutingRestore:
                                     lbCurrentStatus.Text = Properties.Resources.com_Jotai_Fukugen;
                                     break;
                                 default:
@@ -191,7 +191,7 @@ namespace emFE_gui_MainWindow
                 {
                     txTargetFolderPath.Text = config.Configs[iSettingNo].TargetDir;
 
-                    int iRet = CDriveInfo.CS_GetFreeSpace10(config.Configs[iSettingNo].TargetDir, ref target_use_byte, ref target_free_byte);
+                    int iRet = CDriveInfo.CS_GetFreeSpace10(config.Configs[iSettingNo].TargetDir, out target_use_byte, out target_free_byte);
 
                     // CS_GetFreeSpace10 returns 0 on success. On any other value the texts are
                     // cleared and the unit labels are disabled, so figures from a previously shown
@@ -254,7 +254,7 @@ namespace emFE_gui_MainWindow
                 {
                     txKeepFolderPath.Text = config.Configs[iSettingNo].KeepDir;
 
-                    int iRet = CDriveInfo.CS_GetFreeSpace10(config.Configs[iSettingNo].KeepDir, ref keep_use_byte, ref keep_free_byte);
+                    int iRet = CDriveInfo.CS_GetFreeSpace10(config.Configs[iSettingNo].KeepDir, out keep_use_byte, out keep_free_byte);
 
                     if (iRet == 0)
                     {

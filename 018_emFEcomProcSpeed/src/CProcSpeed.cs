@@ -19,7 +19,7 @@ namespace emFE_com_ProcSpeed
 		private static int m_procTime = 75;
 		// ディスクビジーと判断するディスクキュー長
 		private static int m_diskQueueLength = 2;
-		// ディスクビジー時に待つ最大ポーリング回数
+		// ディスクビジー時に待つ最大ポーリング回数（ビジーが続いても処理を止めきらない）
 		private const int m_nMaxPolling = 40;
 
 		/// <summary>
@@ -56,8 +56,8 @@ namespace emFE_com_ProcSpeed
 			if(CConfigAccess.CS_GetConfig(ref config) == 0 && config != null)
 			{
 				m_opeSpeedType		= config.OpeSpeedType;
-				m_procTime			= Math.Max(0, config.ProcTime);
-				m_diskQueueLength	= Math.Max(1, config.DiskQueueLength);
+				m_procTime			= config.ProcTime;
+				m_diskQueueLength	= config.DiskQueueLength;
 			}
 		}
 

@@ -94,11 +94,11 @@ namespace emFE_gui_MainWindow.Class
         {
             // SETTINGS_1 is the starting value and the only value assigned, so this method always
             // returns SETTINGS_1.
-            E_SettingsID setttingEnum = E_SettingsID.SETTINGS_1;
+            E_SettingsID setttingEnum = E_SettingsID.Settings1;
 
             if (CDataCommon.SetteiJyokyo == E_Settei.setting1)
             {
-                setttingEnum = E_SettingsID.SETTINGS_1;
+                setttingEnum = E_SettingsID.Settings1;
             }
 
             return setttingEnum;
@@ -113,23 +113,23 @@ namespace emFE_gui_MainWindow.Class
             emFE_api_Client.CClient client = new emFE_api_Client.CClient();
             // Status starts as FINISH. If GetExecutionInfo leaves it unchanged, the default branch
             // shows the standby text.
-            E_ServerStatus status = E_ServerStatus.FINISH;
-            E_SettingsID tmpId = E_SettingsID.SETTINGS_ID_NONE;
+            E_ServerStatus status = E_ServerStatus.None;
+            E_SettingsID tmpId = E_SettingsID.None;
 
             client.GetExecutionInfo(ref tmpId, ref status);
 
             switch (status)
             {
-                case E_ServerStatus.ANALYZING:
+                case E_ServerStatus.ExecutingAnalyze:
                     return Properties.Resources.com_Jotai_Bunseki;
                    
-                case E_ServerStatus.ORGANIZING:
+                case E_ServerStatus.ExecutingArragnge:
                     return Properties.Resources.com_Jotai_Seiri;
                   
-                case E_ServerStatus.TRANSFERRING:
+                case E_ServerStatus.ExecutingDistinguish:
                     return Properties.Resources.com_Jotai_Idou;
                     
-                case E_ServerStatus.RESTORING:
+                case E_ServerStatus.ExecutingRestore:
                     return Properties.Resources.com_Jotai_Fukugen;
                    
                 default:
@@ -182,7 +182,7 @@ namespace emFE_gui_MainWindow.Class
             if (1 < strTargetUnknownPath.Length && strTargetUnknownPath.Substring(0, 2) == @"\\")
             {
                 // A UNC path counts as registered only when the share lookup returns exactly 0.
-                if (evteLix.CFileFunc.CS_NetShareGetPath(strTargetUnknownPath, ref strTargetLocalPath) == 0)
+                if (evteLix.CFileFunc.CS_NetShareGetPath(strTargetUnknownPath, out strTargetLocalPath) == 0)
                 {
                     flgResult = 0;
                 }
@@ -199,9 +199,9 @@ namespace emFE_gui_MainWindow.Class
                 {
                     // A mapped drive is first resolved to its UNC form in strTail, then that UNC
                     // path is mapped to the share's local path.
-                    if (evteLix.CFileFunc.CS_ResolveNetworkPath(strTargetUnknownPath, ref strTail) == 0)
+                    if (evteLix.CFileFunc.CS_ResolveNetworkPath(strTargetUnknownPath, out strTail) == 0)
                     {
-                        if (evteLix.CFileFunc.CS_NetShareGetPath(strTail, ref strTargetLocalPath) < 0)
+                        if (evteLix.CFileFunc.CS_NetShareGetPath(strTail, out strTargetLocalPath) < 0)
                         {
                             flgResult = -1;
                         }
@@ -244,7 +244,7 @@ namespace emFE_gui_MainWindow.Class
             // UNCパスだった場合 or 無効なパスだった場合の処理
             if (1 < strKeepUnknownPath.Length && strKeepUnknownPath.Substring(0, 2) == @"\\")
             {
-                if (evteLix.CFileFunc.CS_NetShareGetPath(strKeepUnknownPath, ref strKeepLocalPath) < 0)
+                if (evteLix.CFileFunc.CS_NetShareGetPath(strKeepUnknownPath, out strKeepLocalPath) < 0)
                 {
                     flgResult = -1;
                 }
@@ -255,10 +255,10 @@ namespace emFE_gui_MainWindow.Class
                 System.IO.DriveInfo dri = new System.IO.DriveInfo(strKeepUnknownPath.Substring(0, 1));
                 if (dri.DriveType == System.IO.DriveType.Network)                //Network Drive
                 {
-                    if (evteLix.CFileFunc.CS_ResolveNetworkPath(strKeepUnknownPath, ref strTail) == 0)
+                    if (evteLix.CFileFunc.CS_ResolveNetworkPath(strKeepUnknownPath, out strTail) == 0)
                     {
 
-                        if (evteLix.CFileFunc.CS_NetShareGetPath(strTail, ref strKeepLocalPath) < 0) //この時点で共有外はアクセス不可であり、アラートを出す
+                        if (evteLix.CFileFunc.CS_NetShareGetPath(strTail, out strKeepLocalPath) < 0) //この時点で共有外はアクセス不可であり、アラートを出す
                         {
                             // On failure the caller receives the resolved UNC text instead of a
                             // local path, so it can be shown in the alert. The target-folder
@@ -315,7 +315,7 @@ namespace emFE_gui_MainWindow.Class
                 {
                     // Only a mapped network drive fills strUncPath, for example from a drive
                     // letter to its share path.
-                    if (evteLix.CFileFunc.CS_ResolveNetworkPath(strKeepUnknownPath, ref strUncPath) == 0)
+                    if (evteLix.CFileFunc.CS_ResolveNetworkPath(strKeepUnknownPath, out strUncPath) == 0)
                     {
                         nResult = 0;
                     }

@@ -8,6 +8,33 @@ namespace emFE_gui_MainWindow.Class
     /// </summary>
     public class CDataCommon
     {
+        #region 画面ボタン定数
+        /// <summary>表示中の画面なし（BtnImageChange の処理中のみ）</summary>
+        public const int S_BTN_ERR = -1;
+        /// <summary>基本設定</summary>
+        public const int S_BTN_KIHON = 1;
+        /// <summary>移動設定</summary>
+        public const int S_BTN_IDOUSETTEI = 2;
+        /// <summary>分析</summary>
+        public const int S_BTN_BUNSEKI = 3;
+        /// <summary>シミュレーション</summary>
+        public const int S_BTN_SIMULATION = 4;
+        /// <summary>スケジュール</summary>
+        public const int S_BTN_JIKKOU = 5;
+        /// <summary>ファイル整理</summary>
+        public const int S_BTN_SEIRI = 6;
+        /// <summary>帳票出力</summary>
+        public const int S_BTN_REPORT = 7;
+        /// <summary>ライセンス管理</summary>
+        public const int S_BTN_LICENCE = 8;
+        /// <summary>メール送信</summary>
+        public const int S_BTN_MAIL = 9;
+        /// <summary>サマリ</summary>
+        public const int S_BTN_SUMMARY = 10;
+        /// <summary>Tabキー押下（Form_main のキー判定値 0～2 と重ならない値）</summary>
+        public const int S_KEYTAB = 9;
+        #endregion
+
         /// <summary>
         /// 現在の解析進行状況
         /// </summary>
