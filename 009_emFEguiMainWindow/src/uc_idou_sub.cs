@@ -1220,27 +1220,34 @@ namespace emFE_gui_MainWindow
 		{
 
 			// Returns false when the two paths are equal or one lies inside the other, and true
-			// otherwise. Both paths are upper-cased and lose one trailing backslash. They are then
-			// split on backslashes and compared segment by segment over the shorter length.
+			// otherwise. Both paths are upper-cased and lose one trailing backslash or slash. They are then
+			// split on backslashes and slashes and compared segment by segment over the shorter length.
 			// Example: "C:\Data" and "c:\data\sub\" give C:|DATA and C:|DATA|SUB; both compared
 			// segments match, so the result is false. "C:\Data" and "C:\Data2" differ at DATA vs
 			// DATA2, so the result is true.
 			string drive1 = path1.ToUpper();
 			string drive2 = path2.ToUpper();
 
-			if (drive1.EndsWith("\\"))
+			// An empty path (Program Files on Mono/Linux) names no folder; on Linux its single
+			// empty segment would match the root segment of every absolute path.
+			if (drive1 == "" || drive2 == "")
+			{
+				return true;
+			}
+
+			if (drive1.EndsWith("\\") || drive1.EndsWith("/"))
 			{
 				drive1 = drive1.Remove(drive1.Length-1,1);
 			}
 
-			if (drive2.EndsWith("\\"))
+			if (drive2.EndsWith("\\") || drive2.EndsWith("/"))
 			{
 				drive2 = drive2.Remove(drive2.Length-1,1);
 			}
 
-			string[] tmp1 = drive1.Split('\\');
+			string[] tmp1 = drive1.Split('\\', '/');
 
-			string[] tmp2 = drive2.Split('\\');
+			string[] tmp2 = drive2.Split('\\', '/');
 
 			// This stays false when every compared segment matches, which is the nested or equal
 			// case.

@@ -129,8 +129,8 @@ namespace dalbeRel
 				//保存日付条件種別
 				if (ConfigObj.FileType == CConfig.E_FileType.NotAccess || ConfigObj.FileType == CConfig.E_FileType.NotUpdate || ConfigObj.FileType == CConfig.E_FileType.NotCreate)
 				{
-					// For File, Folder and Both, items before the border date are matched; any
-					// other file type uses Equal.
+					// For the Not* kinds, items on or before the border date are matched (LOWER);
+					// any other file type uses UPPER.
 					FileOperationObj.BorderDateCondition = evteLix.CFileOperation.E_BORDERDATE_CONDITION.LOWER;
 				}
 				else
