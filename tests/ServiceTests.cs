@@ -316,13 +316,13 @@ public class ServiceTests : IClassFixture<ServiceFixture>
     }
 
     [Fact]
-    public void CheckNetworkFolder_ExistingAndMissingPath_ShareLoginIsRefused()
+    public void CheckNetworkFolder_ExistingPathIsOk_MissingPathIsReported()
     {
-        // The mpr stand-in has no Windows networking: WNetAddConnection2 fails, CServerObj gives
-        // -2 before the path is looked at, and CClient turns -2 into 2 ("invalid path").
+        // The share (here the root of the path) is reached through the mpr stand-in; then the
+        // folder itself must exist: 0, else CServerObj gives -3 and CClient turns it into 1.
         CClient c = new CClient();
-        Assert.Equal(2, c.CheckNetworkFolder(F.Tree, "user", "pass", "DOMAIN"));
-        Assert.Equal(2, c.CheckNetworkFolder(F.Root + "/missing", "user", "pass", "DOMAIN"));
+        Assert.Equal(0, c.CheckNetworkFolder(F.Tree, "user", "pass", "DOMAIN"));
+        Assert.Equal(1, c.CheckNetworkFolder(F.Root + "/missing", "user", "pass", "DOMAIN"));
     }
 
     [Fact]

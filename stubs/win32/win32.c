@@ -7,7 +7,8 @@
  * libemFEwin32.so beside each assembly that sets <UseWin32Stub>true</UseWin32Stub>; Mono
  * finds it through the dllmap in stubs/win32/win32.dll.config, copied as <assembly>.config.
  *
- * Real work where Linux can: GetDiskFreeSpaceW (statvfs), CreateSymbolicLinkW (symlink).
+ * Real work where Linux can: GetDiskFreeSpaceW (statvfs), CreateSymbolicLinkW (symlink),
+ * WNetAddConnection2W (the share's folder must be reachable here).
  * Elsewhere a plain answer that lets the code go on: there are no tokens or privileges to
  * adjust (reported as done), no NTFS compression, no Windows network drives or shares,
  * and no windows to bring forward.
@@ -18,6 +19,7 @@
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
+#include <sys/stat.h>
 #include <sys/statvfs.h>
 #include <unistd.h>
 
@@ -29,7 +31,7 @@ typedef void *HANDLE;
 #define ERROR_SUCCESS           0
 #define ERROR_NOT_SUPPORTED     50
 #define ERROR_NO_SUCH_PRIVILEGE 1313
-#define ERROR_NO_NETWORK        1222
+#define ERROR_BAD_NET_NAME      67
 #define ERROR_NOT_CONNECTED     2250
 #define NERR_NetNameNotFound    2310
 
@@ -209,18 +211,33 @@ DWORD WNetGetUniversalNameW(const WCHAR *localPath, DWORD infoLevel, void *buffe
     return ERROR_NOT_CONNECTED;
 }
 
-/* No Windows networking to log on to a share with. */
-DWORD WNetAddConnection2W(void *netResource, const WCHAR *password, const WCHAR *userName, DWORD flags)
+/* The NETRESOURCE the caller passes (four ints, then the four string pointers). */
+typedef struct {
+    DWORD dwScope, dwType, dwDisplayType, dwUsage;
+    WCHAR *lpLocalName, *lpRemoteName, *lpComment, *lpProvider;
+} NETRESOURCEW;
+
+/* No Windows networking: a share "connects" when its name is a folder this machine reaches
+ * (a mounted share, or the root a local path resolves to); the credentials are not checked. */
+static DWORD share_reachable(const WCHAR *name, DWORD notReached)
 {
-    (void)netResource; (void)password; (void)userName; (void)flags;
-    return ERROR_NO_NETWORK;
+    struct stat st;
+    char *path = path_from_utf16(name);
+    DWORD ret = (path != NULL && stat(path, &st) == 0 && S_ISDIR(st.st_mode)) ? ERROR_SUCCESS : notReached;
+    free(path);
+    return ret;
 }
 
-/* Nothing was connected. */
+DWORD WNetAddConnection2W(NETRESOURCEW *netResource, const WCHAR *password, const WCHAR *userName, DWORD flags)
+{
+    (void)password; (void)userName; (void)flags;
+    return share_reachable(netResource->lpRemoteName, ERROR_BAD_NET_NAME);
+}
+
 DWORD WNetCancelConnection2W(const WCHAR *name, DWORD flags, BOOL force)
 {
-    (void)name; (void)flags; (void)force;
-    return ERROR_NOT_CONNECTED;
+    (void)flags; (void)force;
+    return share_reachable(name, ERROR_NOT_CONNECTED);
 }
 
 /* ---------------- netapi32 ---------------- */
