@@ -23,7 +23,10 @@ using Microsoft.Win32;
 //                                   text is a message box's text; for other forms the caption only)
 //   GuiFixture.Reply                how message boxes are answered (default OK)
 //   GuiFixture.OnDialog             optional hook for other forms (Form_name_reg, ...): fill and
-//                                   close the form yourself and return true; otherwise it is closed
+//                                   close the form yourself and return true; otherwise it is closed.
+//                                   It runs posted to the form (BeginInvoke), so it may click
+//                                   buttons that open message boxes; those are answered too
+//   GuiFixture.Server               the CServer of this run
 // Needs a display (xvfb-run) and MONO_IOMAP=all. Use [Collection("emFE process state")].
 public static class GuiFixture
 {
@@ -33,6 +36,7 @@ public static class GuiFixture
     public static List<string> Dialogs = new List<string>();
     public static DialogResult Reply = DialogResult.OK;
     public static Func<Form, bool> OnDialog;
+    public static CServer Server;
 
     public static string Run(CrossAppDomainDelegate body)
     {
@@ -93,7 +97,7 @@ public static class GuiFixture
         {
             key.SetValue("PortNo", port, RegistryValueKind.DWord);
         }
-        CServer server = new CServer();
+        CServer server = Server = new CServer();
         Log("init " + server.Initialyze());
         // answers the modal dialogs (the timer ticks in their message loop)
         Timer answer = new Timer { Interval = 100 };
@@ -111,7 +115,8 @@ public static class GuiFixture
                 else
                 {
                     Dialogs.Add(f.Text);
-                    if (OnDialog == null || !OnDialog(f)) f.Close();
+                    Form form = f;
+                    form.BeginInvoke((MethodInvoker)delegate { if (OnDialog == null || !OnDialog(form)) form.Close(); });
                 }
             }
         };

@@ -120,20 +120,6 @@ namespace emFE_api_Server
             //.NETリモーティングの開始
             try
             {
-                //バイナリでやりとり
-                BinaryServerFormatterSinkProvider pro = new BinaryServerFormatterSinkProvider();
-                //.NETリモーティング時のシリアライズを変更
-                pro.TypeFilterLevel = TypeFilterLevel.Full;
-
-                // チャンネルを指定
-                m_Channel = new TcpServerChannel(CServer.m_serverName, m_portNum, pro);
-
-                // チャネル登録
-                ChannelServices.RegisterChannel(m_Channel, false);
-
-                // サービスを登録
-                RemotingConfiguration.RegisterWellKnownServiceType(typeof(emFE_api_Server.CServerObj), m_serverName, WellKnownObjectMode.SingleCall);
-
                 int iCnt = 3; //実行試行数
                 int iTimeOut = 30; //実行試行感覚時間
 
@@ -162,6 +148,20 @@ namespace emFE_api_Server
                 // スケジューラモジュールの起動
                 m_scheduler = new emFE_srv_Schedule.CSchedule(m_threadManager);
                 m_scheduler.Run();
+
+                //バイナリでやりとり
+                BinaryServerFormatterSinkProvider pro = new BinaryServerFormatterSinkProvider();
+                //.NETリモーティング時のシリアライズを変更
+                pro.TypeFilterLevel = TypeFilterLevel.Full;
+
+                // チャンネルを指定
+                m_Channel = new TcpServerChannel(CServer.m_serverName, m_portNum, pro);
+
+                // チャネル登録
+                ChannelServices.RegisterChannel(m_Channel, false);
+
+                // サービスを登録
+                RemotingConfiguration.RegisterWellKnownServiceType(typeof(emFE_api_Server.CServerObj), m_serverName, WellKnownObjectMode.SingleCall);
 
                 
             }

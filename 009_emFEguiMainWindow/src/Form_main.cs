@@ -1325,6 +1325,11 @@ namespace emFE_gui_MainWindow
         /// </summary>
         private void setActiveControl(int val)
         {
+            // Mono grabs the mouse for a pressed side button only after its Enter handler (and the
+            // 2112 prompt in it) has returned; release it once the press is done, or every later
+            // click goes to that button and asks again.
+            Control pressed = this.ActiveControl;
+            BeginInvoke(new MethodInvoker(delegate { if (pressed != null) pressed.Capture = false; }));
             switch (val)
             {
                 case CDataCommon.S_BTN_KIHON:

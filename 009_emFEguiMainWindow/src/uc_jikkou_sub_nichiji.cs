@@ -140,7 +140,7 @@ namespace emFE_gui_MainWindow
             // dateTimePicker_end
             //
             this.dateTimePicker_end.Location = new Point(43, 6);
-            this.dateTimePicker_end.MaxDate = new DateTime(2025, 12, 31, 0, 0, 0, 0);
+            this.dateTimePicker_end.MaxDate = DateTimePicker.MaximumDateTime;
             this.dateTimePicker_end.MinDate = new DateTime(1986, 1, 1, 0, 0, 0, 0);
             this.dateTimePicker_end.Name = "dateTimePicker_end";
             this.dateTimePicker_end.Size = new Size(128, 19);
@@ -207,7 +207,7 @@ namespace emFE_gui_MainWindow
             // dateTimePicker_start
             //
             this.dateTimePicker_start.Location = new Point(49, 40);
-            this.dateTimePicker_start.MaxDate = new DateTime(2025, 12, 31, 0, 0, 0, 0);
+            this.dateTimePicker_start.MaxDate = DateTimePicker.MaximumDateTime;
             this.dateTimePicker_start.MinDate = new DateTime(1986, 1, 1, 0, 0, 0, 0);
             this.dateTimePicker_start.Name = "dateTimePicker_start";
             this.dateTimePicker_start.Size = new Size(128, 19);

@@ -72,6 +72,8 @@ namespace emFE_gui_MainWindow
 
             try
             {
+                // コンフィグ情報取得（他の画面で保存された設定を上書きしないよう、表示のたびに取得する）
+                client.GetConfiguration(ref this.config);
                 setDisp();
                 // 基本サブコントロールデータ設定
                 sub.setDisp(config);
@@ -202,8 +204,7 @@ namespace emFE_gui_MainWindow
                             Properties.Resources.dlg_exp_bar_kakunin,
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                // myLoad redisplays this.config as it was just written. The configuration is not
-                // fetched again from the service.
+                // myLoad fetches the configuration again from the service and redisplays it.
                 myLoad();
             }
             else
