@@ -150,14 +150,13 @@ public class CoreTests
     [Fact]
     public void Message1001_AsFormatString_ShowsExceptionText()
     {
-        // the call of CClient.PutExceptionMessage and CServer.PutExceptionMessage
         Exception ex = new IOException("disk gone");
         StringWriter sw = new StringWriter();
         TextWriter old = Console.Out;
         Console.SetOut(sw);
         try
         {
-            Console.WriteLine(CMessage.CS_GetMessage(1001), ex.Message);
+            emFE_api_Client.CClient.PutExceptionMessage(ex);
         }
         finally
         {
