@@ -150,9 +150,9 @@ public class GuiScreensTests
     [Fact]
     public void Simulation_AfterAnalysis_TotalsForBorder_AppliedToMoveSettings_ReportWritten()
     {
-        Assert.Equal("init 0\nanalysed 待機中...\nlast analysis shown: True\nlist 1,0.05 1,0.10 0,0.00 0,0.00 0,0.00 2,0.14\n"
-            + "applied FileType=NotAccess Past=365 Day start=True end=True report=True\n"
-            + "report: Browse For Folder | 確認: シミュレーション結果を出力しました。 1 file(s) 合計,2,0.145MB",
+        Assert.Equal("init 0\nanalysed 待機中...\nlast analysis shown: True\nlist 1,0.10 1,0.05 0,0.00 0,0.00 0,0.00 2,0.14\n"
+            + "applied FileType=NotAccess Past=366 Day start=True end=True report=True\n"
+            + "report: Browse For Folder | 確認: シミュレーション結果を出力しました。 1 file(s) 移動対象ファイル,1,0.098MB 移動対象外ファイル,1,0.047MB 合計,2,0.145MB",
             F.Run(Simulate));
     }
 
@@ -197,7 +197,9 @@ public class GuiScreensTests
         F.OnDialog = f => { ((Button)f.AcceptButton).PerformClick(); return true; };
         Click(sub, "button_syuturyoku_Click");
         string[] written = Directory.GetFiles(output, "*.csv", SearchOption.AllDirectories);
-        F.Log("report: " + Dialogs() + " " + written.Length + " file(s) " + (written.Length == 1 ? File.ReadAllLines(written[0]).Last() : ""));
+        // the screen's 移動対象 row must count what the service's report flags as move targets
+        F.Log("report: " + Dialogs() + " " + written.Length + " file(s) " + (written.Length == 1
+            ? string.Join(" ", File.ReadAllLines(written[0]).Where(l => l.StartsWith("移動対象") || l.StartsWith("合計"))) : ""));
         form.Dispose();
     }
 

@@ -204,8 +204,8 @@ namespace emFE_gui_MainWindow
 
         /// <summary>
         /// Writes the slider result into the current move setting. The file type sent depends on
-        /// both the stored file-type group and the chosen date condition, e.g. the QUIT group with
-        /// the update date gives QUIT_COMP.
+        /// both the stored file-type group and the chosen date condition, e.g. the Not* group with
+        /// the update date gives NotUpdate.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
@@ -217,37 +217,18 @@ namespace emFE_gui_MainWindow
             // settings and not from m_IsExec.
             client.GetConfiguration(ref cConfig);
 
-            CConfig.E_FileType eFileType = CConfig.E_FileType.NotAccess;
+            CConfig.E_FileType eFileType = CConfig.E_FileType.Access;
 
-            if (cConfig.Configs[(int)eSetting].FileType == CConfig.E_FileType.NotAccess 
-                || cConfig.Configs[(int)eSetting].FileType == CConfig.E_FileType.NotUpdate
-                || cConfig.Configs[(int)eSetting].FileType == CConfig.E_FileType.NotCreate)
+            if (cConfig.Configs[(int)eSetting].FileType == CConfig.E_FileType.Access 
+                || cConfig.Configs[(int)eSetting].FileType == CConfig.E_FileType.Update
+                || cConfig.Configs[(int)eSetting].FileType == CConfig.E_FileType.Create)
             {
 
-                if (comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Access)
-                {
-                    eFileType = CConfig.E_FileType.NotAccess;
-                }
-                else if(comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Update )
-                {
-                    eFileType = CConfig.E_FileType.NotUpdate;
-
-                }
-
-                else
-                {
-                    eFileType = CConfig.E_FileType.NotCreate;
-                }
-                bCompressStatus = true;
-
-            }
-            else
-            {
                 if (comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Access)
                 {
                     eFileType = CConfig.E_FileType.Access;
                 }
-                else if (comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Update)
+                else if(comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Update )
                 {
                     eFileType = CConfig.E_FileType.Update;
 
@@ -257,12 +238,31 @@ namespace emFE_gui_MainWindow
                 {
                     eFileType = CConfig.E_FileType.Create;
                 }
+                bCompressStatus = true;
+
+            }
+            else
+            {
+                if (comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Access)
+                {
+                    eFileType = CConfig.E_FileType.NotAccess;
+                }
+                else if (comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Update)
+                {
+                    eFileType = CConfig.E_FileType.NotUpdate;
+
+                }
+
+                else
+                {
+                    eFileType = CConfig.E_FileType.NotCreate;
+                }
             }
 
             DateTime dateT = this.BoundDate.Date;
             
-            // The earliest accepted cutoff is today minus 9999 days. In the EXECUTED group the day
-            // before BoundDate must also lie inside that range. If it does not, nothing is sent.
+            // The earliest accepted cutoff is today minus 9999 days. For Access, Update and Create
+            // the day before BoundDate must also lie inside that range. If it does not, nothing is sent.
             if (dateT.AddDays(bCompressStatus ? -1 : 0) < DateTime.Now.Date.AddDays(-9999))
             {
                 //移動設定を反映した結果、範囲外を指定したとき(日付の検索範囲は約27年)
@@ -309,7 +309,7 @@ namespace emFE_gui_MainWindow
                 else
                 {
                     E_SettingsID eSetting = CComFunc.getNowSettingEnum();
-                    CConfig.E_FileType eFileType = CConfig.E_FileType.NotAccess;
+                    CConfig.E_FileType eFileType = CConfig.E_FileType.Access;
 
                     // The group here comes from m_IsExec, set in setDisp, not from a fresh read of
                     // the configuration as in button1_Click.
@@ -317,33 +317,33 @@ namespace emFE_gui_MainWindow
                     {
                         if (this.m_IsExec)//expフォルダに移動される予定だったとき
                         {
-                            eFileType = CConfig.E_FileType.NotAccess;
+                            eFileType = CConfig.E_FileType.Access;
                         }
                         else//keepフォルダに移動される予定のとき
                         {
-                            eFileType = CConfig.E_FileType.Access;
+                            eFileType = CConfig.E_FileType.NotAccess;
                         }
                     }
                     else if (comboBox_joken.SelectedIndex == (int)E_Simulate_Condition.Update)
                     {
                         if (this.m_IsExec)//expフォルダに移動される予定だったとき
                         {
-                            eFileType = CConfig.E_FileType.NotUpdate;
+                            eFileType = CConfig.E_FileType.Update;
                         }
                         else//keepフォルダに移動される予定のとき
                         {
-                            eFileType = CConfig.E_FileType.Update;
+                            eFileType = CConfig.E_FileType.NotUpdate;
                         }
                     }
                     else
                     {
                         if (this.m_IsExec)//expフォルダに移動される予定だったとき
                         {
-                            eFileType = CConfig.E_FileType.NotCreate;
+                            eFileType = CConfig.E_FileType.Create;
                         }
                         else//keepフォルダに移動される予定のとき
                         {
-                            eFileType = CConfig.E_FileType.Create;
+                            eFileType = CConfig.E_FileType.NotCreate;
                         }
                     }
 
@@ -384,9 +384,9 @@ namespace emFE_gui_MainWindow
 
             m_FileMoveMethod = config.Configs[(int)setting].FileMoveMethod;
 
-            if (config.Configs[(int)setting].FileType == CConfig.E_FileType.NotAccess
-                || config.Configs[(int)setting].FileType == CConfig.E_FileType.NotUpdate
-                || config.Configs[(int)setting].FileType == CConfig.E_FileType.NotCreate)
+            if (config.Configs[(int)setting].FileType == CConfig.E_FileType.Access
+                || config.Configs[(int)setting].FileType == CConfig.E_FileType.Update
+                || config.Configs[(int)setting].FileType == CConfig.E_FileType.Create)
             {
                 m_IsExec = true;
             }
