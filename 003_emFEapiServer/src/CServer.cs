@@ -152,7 +152,7 @@ namespace emFE_api_Server
                 //バイナリでやりとり
                 BinaryServerFormatterSinkProvider pro = new BinaryServerFormatterSinkProvider();
                 //.NETリモーティング時のシリアライズを変更
-                pro.TypeFilterLevel = TypeFilterLevel.Full;
+                pro.TypeFilterLevel = TypeFilterLevel.Low;
 
                 // チャンネルを指定
                 m_Channel = new TcpServerChannel(CServer.m_serverName, m_portNum, pro);
