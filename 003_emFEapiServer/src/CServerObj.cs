@@ -214,13 +214,20 @@ namespace emFE_api_Server
                 return iRet;
             }
             emFE_api_InterfaceObj.CConfig config = new emFE_api_InterfaceObj.CConfig();
-            emFE_api_Config.CConfigAccess.CS_GetConfig(ref config);
-            // DateTime(0) and empty paths mark "no analysis". GetAnalyzeResult treats empty paths
-            // as an error, so after a stop, callers are told that no analysis result exists.
-            config.Results[(int)id].LastAnalisysStart = new DateTime(0);
-            config.Results[(int)id].LastAnalisysTargetDatabaseFile = "";
-            config.Results[(int)id].LastAnalisysKeepDatabaseFile = "";
-            emFE_api_Config.CConfigAccess.CS_SaveConfig(config);
+            lock (emFE_api_Config.CConfigAccess.m_lockObj)
+            {
+                iRet = emFE_api_Config.CConfigAccess.CS_GetConfigNoLock(ref config);
+                if (0 != iRet)
+                {
+                    return iRet;
+                }
+                // DateTime(0) and empty paths mark "no analysis". GetAnalyzeResult treats empty paths
+                // as an error, so after a stop, callers are told that no analysis result exists.
+                config.Results[(int)id].LastAnalisysStart = new DateTime(0);
+                config.Results[(int)id].LastAnalisysTargetDatabaseFile = "";
+                config.Results[(int)id].LastAnalisysKeepDatabaseFile = "";
+                iRet = emFE_api_Config.CConfigAccess.CS_SaveConfigNoLock(config);
+            }
 
             trace.Debug(emFE_com_Message.CMessage.CS_GetMessage(emFE_com_Message.CMessage.C_MSG_CODE.CODE_20001003));
             return iRet;
@@ -768,13 +775,17 @@ namespace emFE_api_Server
             lock (emFE_api_Config.CConfigAccess.m_lockObj)
             {
                 emFE_api_InterfaceObj.CConfig config = new emFE_api_InterfaceObj.CConfig();
-                emFE_api_Config.CConfigAccess.CS_GetConfigNoLock(ref config);
+                iRet = emFE_api_Config.CConfigAccess.CS_GetConfigNoLock(ref config);
+                if (0 != iRet)
+                {
+                    return iRet;
+                }
                 config.Configs[(int)id].ObjExtensions.Clear();
                 foreach (KeyValuePair<string, bool> pair in extList)
                 {
                     config.Configs[(int)id].ObjExtensions.Add(pair.Key, pair.Value);
                 }
-                emFE_api_Config.CConfigAccess.CS_SaveConfigNoLock(config);
+                iRet = emFE_api_Config.CConfigAccess.CS_SaveConfigNoLock(config);
             }
 
             return iRet;
@@ -803,13 +814,17 @@ namespace emFE_api_Server
             lock (emFE_api_Config.CConfigAccess.m_lockObj)
             {
                 emFE_api_InterfaceObj.CConfig config = new emFE_api_InterfaceObj.CConfig();
-                emFE_api_Config.CConfigAccess.CS_GetConfigNoLock(ref config);
+                iRet = emFE_api_Config.CConfigAccess.CS_GetConfigNoLock(ref config);
+                if (0 != iRet)
+                {
+                    return iRet;
+                }
                 config.Configs[(int)id].AryArchiveExt.Clear();
                 foreach (KeyValuePair<string, bool> pair in extList)
                 {
                     config.Configs[(int)id].AryArchiveExt.Add(pair.Key, pair.Value);
                 }
-                emFE_api_Config.CConfigAccess.CS_SaveConfigNoLock(config);
+                iRet = emFE_api_Config.CConfigAccess.CS_SaveConfigNoLock(config);
             }
 
             return iRet;
