@@ -195,6 +195,7 @@ namespace emFE_gui_MainWindow
 
             this.button_Can.DialogResult = DialogResult.Cancel;
             this.m_Bunfile = m_IsBunfile;
+            this.FormClosing += new FormClosingEventHandler(this.Form_Extension_Add_FormClosing);
         }
         #endregion
 
