@@ -1014,9 +1014,9 @@ namespace emFE_gui_MainWindow
 			// A negative result is an error. -1/-2 mean the target/keep path is empty and -6/-7
 			// that its path code is bad. -3 means the target check failed and -5 that keep and
 			// target are nested. -4 means the target is under windir. -11 means the target is
-			// under Program Files or under the parent of the common application data folder.
+			// under Program Files or under the system folder taken from common application data.
 			// -14/-15 mean no access to target/keep. -13 means keep is under windir, and -12 that
-			// it is under Program Files or that parent. -8 means the target does not exist and -10
+			// it is under Program Files or that folder. -8 means the target does not exist and -10
 			// that an exception occurred. Zero or more is a bit set: 1 if the target is on the
 			// windir drive, 2 if keep is on the windir drive, 4 if keep is not empty. Example:
 			// both on the windir drive with files in keep gives 1+2+4 = 7.
@@ -1108,10 +1108,10 @@ namespace emFE_gui_MainWindow
 					keep_folder = temp_out;		
 				}
 
-				// The parent of the common application data folder is treated as a system folder
-				// for both target and keep.
+				// The parent of the common application data folder, or the folder itself when that
+				// parent is a drive root, is treated as a system folder for both target and keep.
 				System.IO.DirectoryInfo info = new System.IO.DirectoryInfo(common_folder);
-				System.IO.DirectoryInfo parent = info.Parent;
+				System.IO.DirectoryInfo parent = (info.Parent == null || info.Parent.Parent == null) ? info : info.Parent;
 
 				//対象フォルダが存在する場合
 				if (System.IO.Directory.Exists(target_folder))
