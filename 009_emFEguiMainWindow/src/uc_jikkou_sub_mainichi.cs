@@ -50,9 +50,9 @@ namespace emFE_gui_MainWindow
                 timeStr         = work.ToString( "HH" );
                 ret             = this.comboBox_mainichi_h.Items.IndexOf( timeStr );
                 this.comboBox_mainichi_h.SelectedIndex   = ret;
-                timeStr         = config.Configs[ index ].EverydayStartTime.ToString( "mm" );
-                // The minute list holds only multiples of 5. A minute such as 07 gives -1 and
-                // clears the selection, while getDisp needs both boxes selected.
+                timeStr         = ( work.Minute - work.Minute % 5 ).ToString( "00" );
+                // The minute list holds only multiples of 5. A minute such as 07 is taken down
+                // to 05, so the box keeps a selection, as getDisp needs both boxes selected.
                 ret             = this.comboBox_mainichi_m.Items.IndexOf( timeStr );
                 this.comboBox_mainichi_m.SelectedIndex   = ret;
             }
