@@ -121,10 +121,10 @@ namespace emFE_gui_MainWindow
 						// "HH" gives a two-digit 24-hour value such as "09", matching the hour
 						// list items.
 						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
-						min = config.Configs[i].EveryWeekStartTimes[accm].ToString("mm");
+						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
 
-						// IndexOf returns -1 when the stored value has no matching item. For
-						// example, 12:07 gives minute "07", which is not in the five-minute list.
+						// IndexOf returns -1 when the stored value has no matching item. The
+						// minute is rounded down to the five-minute list, so 12:07 selects "05".
 						// Setting SelectedIndex to -1 leaves that box with no selection.
 						index = this.comboBox_mon_h.Items.IndexOf(hour);
 						this.comboBox_mon_h.SelectedIndex =index;
@@ -140,7 +140,7 @@ namespace emFE_gui_MainWindow
 						index = this.comboBox_tue_h.Items.IndexOf(hour);
 						this.comboBox_tue_h.SelectedIndex =index ;
 
-						min = config.Configs[i].EveryWeekStartTimes[accm].ToString("mm");
+						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
 						index = this.comboBox_tue_m.Items.IndexOf(min);
 						this.comboBox_tue_m.SelectedIndex = index;
 
@@ -150,7 +150,7 @@ namespace emFE_gui_MainWindow
 						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
 						index = this.comboBox_wed_h.Items.IndexOf(hour);
 						this.comboBox_wed_h.SelectedIndex =index;
-						min = config.Configs[i].EveryWeekStartTimes[accm].ToString("mm");
+						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
 						index = this.comboBox_wed_m.Items.IndexOf(min);
 						this.comboBox_wed_m.SelectedIndex = index;
 
@@ -160,7 +160,7 @@ namespace emFE_gui_MainWindow
 						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
 						index = this.comboBox_ths_h.Items.IndexOf(hour);
 						this.comboBox_ths_h.SelectedIndex =index;
-						min = config.Configs[i].EveryWeekStartTimes[accm].ToString("mm");
+						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
 						index = this.comboBox_ths_m.Items.IndexOf(min);
 						this.comboBox_ths_m.SelectedIndex = index;
 
@@ -170,7 +170,7 @@ namespace emFE_gui_MainWindow
 						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
 						index = this.comboBox_fri_h.Items.IndexOf(hour);
 						this.comboBox_fri_h.SelectedIndex =index;
-						min = config.Configs[i].EveryWeekStartTimes[accm].ToString("mm");
+						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
 						index = this.comboBox_fri_m.Items.IndexOf(min);
 						this.comboBox_fri_m.SelectedIndex = index;
 
@@ -180,7 +180,7 @@ namespace emFE_gui_MainWindow
 						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
 						index = this.comboBox_sat_h.Items.IndexOf(hour);
 						this.comboBox_sat_h.SelectedIndex =index;
-						min = config.Configs[i].EveryWeekStartTimes[accm].ToString("mm");
+						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
 						index = this.comboBox_sat_m.Items.IndexOf(min);
 						this.comboBox_sat_m.SelectedIndex = index;
 
@@ -190,7 +190,7 @@ namespace emFE_gui_MainWindow
 						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
 						index = this.comboBox_sun_h.Items.IndexOf(hour);
 						this.comboBox_sun_h.SelectedIndex =index;
-						min = config.Configs[i].EveryWeekStartTimes[accm].ToString("mm");
+						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
 						index = this.comboBox_sun_m.Items.IndexOf(min);
 						this.comboBox_sun_m.SelectedIndex = index;
 						break;
