@@ -500,9 +500,17 @@ namespace emFE_gui_MainWindow
             BoundDate = System.DateTime.Now;
             BoundDate = BoundDate.AddDays(((-1)) * m_BoundDay);
 
-            // Only result 1 hides the move-target display; results 2 and -1 leave
-            // m_IsMoveTargetFile true.
+            // Only result 1 hides the move-target display; result 2 leaves m_IsMoveTargetFile
+            // true, and -1 resets the display and ends the run.
             int IsAccessCheck = setMinMaxsimulateDate();
+
+            if (IsAccessCheck == -1)
+            {
+                silializeSimulationItem();
+                MessageBox.Show(CMessage.CS_GetMessage(2081), Properties.Resources.dlg_exp_bar_err, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Cursor.Current = Cursors.Default;
+                return;
+            }
 
             if (IsAccessCheck == 1)//どちらのリストにも値が格納されていないとき
             {
