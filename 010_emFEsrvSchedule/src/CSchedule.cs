@@ -532,6 +532,7 @@ namespace emFE_srv_Schedule
                         tmpElm.IsMoveScheduled = true;
                     }
                     m_schedule[((int)id - 1) * 3].StartDateTime = tmpElm.NextMove;
+                    m_schedule[((int)id - 1) * 3].EndDateTime = new DateTime(0);
                     if (tmpElm.ScheduleType == emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifyDate && tmpElm.SpecifiedEndDateTime > tmpElm.SpecifiedStartDateTime)
                     {
                         m_schedule[((int)id - 1) * 3].EndDateTime = tmpElm.SpecifiedEndDateTime;
