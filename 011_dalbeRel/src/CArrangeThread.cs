@@ -59,6 +59,7 @@ namespace dalbeRel
                 return;
             }         
 
+            CConfig backupConfigObj = null;
             try
             {
                 log.Event(CMessage.CS_GetMessage(CMessage.E_PRGMSG_ID.THREAD_MANAGE_ARRANGE_START, this.TypeName));
@@ -113,6 +114,7 @@ namespace dalbeRel
                 {
                     //分析用データベースのバックアップ
                     BackupAnalyzeDatabase(configObj);
+                    backupConfigObj = configObj;
                 }
 
                 // An arrange type outside these cases leaves procRetVal at 0, so the run is
@@ -139,6 +141,7 @@ namespace dalbeRel
                     {
                         //分析用データベースのリストア
                         RestoreAnalyzeDatabase(configObj);
+                        backupConfigObj = null;
                     }
                     // -100 is the return value after cancellation through StopForce, so it is
                     // logged as a stop event, not an error.
@@ -158,6 +161,7 @@ namespace dalbeRel
 
                 //分析用データベースのバックアップを削除
                 DeleteAnalyzeDatabaseBackup(configObj);
+                backupConfigObj = null;
 
                 //実行結果情報を完了にする
                 this.Status = CThreadObj.E_Status.Executed;
@@ -185,8 +189,11 @@ namespace dalbeRel
             catch (Exception e)
             {
                 log.Exception(e);
-                // An exception skips the restore, so the analysis backup made earlier is neither
-                // restored nor deleted.
+                // An exception during the file work restores the analysis backup made earlier.
+                if (backupConfigObj != null)
+                {
+                    RestoreAnalyzeDatabase(backupConfigObj);
+                }
                 this.Status = E_Status.Aborted;     //実行結果情報を未完了にする
             }
             finally
