@@ -60,6 +60,7 @@ namespace dalbeRel
 			// This time is stored as LastMoveStart and used in the mail, so it is taken before
 			// login and setup.
 			DateTime proceTime = DateTime.Now;
+			CConfig backupConfig = null;
 			try
 			{
 				trace.Event(emFE_com_Message.CMessage.CS_GetMessage(1027, TypeName));
@@ -85,6 +86,7 @@ namespace dalbeRel
 				{
 					//分析用データを退避させておく
 					BackupAnalyzeDatabase(config);
+					backupConfig = config;
 				}
 				// 保管先へコピー
 				FileOperationObj.TargetFolderPath = ConfigObj.TargetDir;
@@ -222,6 +224,7 @@ namespace dalbeRel
 					{
 						//分析用データを復元させておく
 						RestoreAnalyzeDatabase(config);
+						backupConfig = null;
 					}
 					// A result of -100 means the run was stopped through StopFlag; it is traced as
 					// an event, while other failures are traced as errors.
@@ -237,6 +240,7 @@ namespace dalbeRel
 					return;
 				}
 				//退避してあった分析用データベースは削除する。
+				backupConfig = null;
 				DeleteAnalyzeDatabaseBackup(config);
 				DateTime movedIime = DateTime.Now;
 				//ロックを掛ける。
@@ -310,6 +314,11 @@ namespace dalbeRel
 			{
 				Status = E_Status.Aborted;
 				trace.Exception(exp);
+				if (backupConfig != null)
+				{
+					//分析用データを復元させておく
+					RestoreAnalyzeDatabase(backupConfig);
+				}
 			}
 			finally
 			{
