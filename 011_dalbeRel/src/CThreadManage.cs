@@ -222,6 +222,7 @@ namespace dalbeRel
         /// </summary>
         public bool IsExistThreadQueue(E_SettingsID id, E_FunctionType type)
         {
+            lock (m_lockQueue)
             foreach (CThreadObj thread in m_CS_Queue)
             {
                 if ((thread.Id == id) && (thread.FunctionType == type))
@@ -241,6 +242,7 @@ namespace dalbeRel
         /// </summary>
         public KeyValuePair<E_SettingsID, E_ServerStatus> GetServerStatus()
         {
+            lock (m_lockQueue)
             foreach (CThreadObj thread in m_CS_Queue)
             {
                 if ((thread.Status == CThreadObj.E_Status.Aborted) || (thread.Status == CThreadObj.E_Status.Executed))
@@ -278,6 +280,7 @@ namespace dalbeRel
         /// </summary>
         public E_ServerStatus GetServerStatusByID(E_SettingsID id)
         {
+            lock (m_lockQueue)
             foreach (CThreadObj thread in m_CS_Queue)
             {
                 if ((thread.Status == CThreadObj.E_Status.Aborted) || (thread.Status == CThreadObj.E_Status.Executed))
@@ -321,6 +324,7 @@ namespace dalbeRel
         /// </summary>
         public E_ServerStatus GetServerStatusByID(E_SettingsID id , E_FunctionType type)
         {
+            lock (m_lockQueue)
             foreach (CThreadObj thread in m_CS_Queue)
             {
                 if ((thread.Status == CThreadObj.E_Status.Aborted) || (thread.Status == CThreadObj.E_Status.Executed))
@@ -369,6 +373,7 @@ namespace dalbeRel
         {
             int nReturn = 0;
 
+            lock (m_lockQueue)
             foreach (CThreadObj thread in m_CS_Queue)
             {
                 if ((thread.Id == id) && (thread.FunctionType == funcType))
@@ -390,6 +395,7 @@ namespace dalbeRel
             // used, so a waiting job reads 0 and a finished or aborted one reads 100.
             decimal dReturn = 0;
 
+            lock (m_lockQueue)
             foreach (CThreadObj thread in m_CS_Queue)
             {
                 if ((thread.Id == id) && (thread.FunctionType == funcType))
