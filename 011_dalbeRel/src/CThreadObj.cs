@@ -408,16 +408,11 @@ namespace dalbeRel
 
 			if (MyThread != null)
 			{
-				// ThreadState is a flag set, so a thread in WaitSleepJoin or in a combined state
-				// matches neither case and is not joined.
-				switch (MyThread.ThreadState)
+				// Any started thread that has not yet ended is joined, whatever ThreadState flags
+				// it carries.
+				if (MyThread.IsAlive)
 				{
-					case System.Threading.ThreadState.Running:
-					case System.Threading.ThreadState.Background:
-						MyThread.Join();
-						break;
-					default:
-						break;
+					MyThread.Join();
 				}
 			}
 		}
