@@ -56,6 +56,8 @@ namespace emFE_srv_Service
             catch (Exception ex)
             {
                 EventLog.WriteEntry(emFE_com_Message.CMessage.CS_GetMessage(1001, ex.Message), System.Diagnostics.EventLogEntryType.Error);
+                this.ExitCode = -1;
+                this.Stop();
             }
         }
 
