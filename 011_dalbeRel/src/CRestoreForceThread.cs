@@ -48,6 +48,7 @@ namespace dalbeRel
                 return;
             }       
 
+            CConfig backupConfigObj = null;
             try
             {
                 log.Event(CMessage.CS_GetMessage(CMessage.E_PRGMSG_ID.THREAD_MANAGE_RESTORE_FORCE_START, this.TypeName));
@@ -93,6 +94,10 @@ namespace dalbeRel
                 // The backup runs even when analyzeFlag is false, but on failure a restore happens
                 // only when analyzeFlag is true.
                 BackupAnalyzeDatabase(configObj);
+                if (analyzeFlag == true)
+                {
+                    backupConfigObj = configObj;
+                }
 
                 //復元処理の実行
                 int procRetVal = this.FileOperationObj.ExecFileBack(strAnalyzeDatabaseFolderPath, !analyzeFlag);
@@ -102,6 +107,7 @@ namespace dalbeRel
                     {
                         //分析用データベースのリストア
                         RestoreAnalyzeDatabase(configObj);
+                        backupConfigObj = null;
                     }
 
                     // -100 means the job was cancelled through StopForce and is logged as a stop,
@@ -122,6 +128,7 @@ namespace dalbeRel
 
                 //分析用データベースのバックアップを削除
                 DeleteAnalyzeDatabaseBackup(configObj);
+                backupConfigObj = null;
 
                 //実行結果情報を完了にする
                 this.Status = CThreadObj.E_Status.Executed;
@@ -148,7 +155,11 @@ namespace dalbeRel
             catch (Exception e)
             {
                 log.Exception(e);
-                // After an exception the backup is neither restored nor deleted.
+                // An exception during the file work restores the analysis backup made earlier.
+                if (backupConfigObj != null)
+                {
+                    RestoreAnalyzeDatabase(backupConfigObj);
+                }
                 this.Status = CThreadObj.E_Status.Aborted;      //実行結果情報を未完了にする
             }
             finally
