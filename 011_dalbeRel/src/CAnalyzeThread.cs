@@ -39,6 +39,7 @@ namespace dalbeRel
         {
             CTrace trace = new CTrace(m_className, "Run");
 
+            CConfig backupConfig = null;
             try
             {
                 trace.Event(CMessage.CS_GetMessage(1027, TypeName));
@@ -96,6 +97,7 @@ namespace dalbeRel
 
                 // 今の処分・保存判定データベースファイルのバックアップを作ります。
                 BackupAnalyzeDatabase(config);
+                backupConfig = config;
 
                 // File作成フォルダがなければ作成
                 string analyzeOutDir = config.StrAnalyzeDatabasePath + "\\" + ((int)this.Id).ToString("D");
@@ -116,6 +118,7 @@ namespace dalbeRel
 
                     // 今の処分・保存判定データベースファイルのリストアを行います。
                     RestoreAnalyzeDatabase(config);
+                    backupConfig = null;
                     // -100 is logged as an event rather than an error; StopForce sets StopFlag,
                     // and the scan returns through this branch.
                     if (ret == -100)
@@ -129,6 +132,7 @@ namespace dalbeRel
 
                 // 今の処分・保存判定データベースファイルのバックアップを削除をします。
                 DeleteAnalyzeDatabaseBackup(config);
+                backupConfig = null;
 
                 DateTime endTime = DateTime.Now;
 
@@ -184,6 +188,11 @@ namespace dalbeRel
             catch (Exception ex)
             {
                 trace.Error(CMessage.CS_GetMessage(1001, ex.Message));
+                // 今の処分・保存判定データベースファイルのリストアを行います。
+                if (backupConfig != null)
+                {
+                    RestoreAnalyzeDatabase(backupConfig);
+                }
                 Status = E_Status.Aborted;
                 return;
             }
