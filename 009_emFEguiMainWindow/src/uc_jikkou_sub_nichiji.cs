@@ -293,13 +293,13 @@ namespace emFE_gui_MainWindow
 
                     // HH
                     tmp_str = config.Configs[index].SpecifiedStartDateTime.ToString("HH");
-                    // IndexOf gives -1 when the stored hour or minute is not in the list, such as
-                    // a minute off the five-minute step, and SelectedIndex -1 leaves the box with
-                    // no selection.
+                    // IndexOf gives -1 when the stored hour is not in the list, and SelectedIndex
+                    // -1 leaves the box with no selection. A minute off the five-minute step is
+                    // taken down to it, such as 07 to 05.
                     tmp_val = this.comboBox_nichijistart_h.Items.IndexOf(tmp_str);
                     this.comboBox_nichijistart_h.SelectedIndex = tmp_val;     // h
                     // mm
-                    tmp_str = config.Configs[index].SpecifiedStartDateTime.ToString("mm");
+                    tmp_str = (config.Configs[index].SpecifiedStartDateTime.Minute / 5 * 5).ToString("00");
                     tmp_val = this.comboBox_nichijistart_m.Items.IndexOf(tmp_str);
                     this.comboBox_nichijistart_m.SelectedIndex = tmp_val;     // m
                 }
@@ -327,7 +327,7 @@ namespace emFE_gui_MainWindow
                     tmp_val = this.comboBox_nichijiend_h.Items.IndexOf(tmp_str);
                     this.comboBox_nichijiend_h.SelectedIndex = tmp_val;     // h
                     // mm
-                    tmp_str = config.Configs[index].SpecifiedEndDateTime.ToString("mm");
+                    tmp_str = (config.Configs[index].SpecifiedEndDateTime.Minute / 5 * 5).ToString("00");
                     tmp_val = this.comboBox_nichijiend_m.Items.IndexOf(tmp_str);
                     this.comboBox_nichijiend_m.SelectedIndex = tmp_val;     // m
                 }
