@@ -211,7 +211,9 @@ public class GuiScreensTests
         DateTime start = DateTime.Today.AddDays(3).AddHours(22);
         Assert.Equal("init 0\nloaded None\neveryday: 確認: スケジュールの保存に成功しました。 EveryDay 07:15 move=True " + next.ToString("yyyy/MM/dd HH:mm")
             + " label=" + next.ToString("yyyy/MM/dd HH:mm") + "にファイル移動を行います。\n"
-            + "range: 確認: スケジュールの保存に成功しました。 SpecifyDate move=True " + start.ToString("yyyy/MM/dd HH:mm") + " changed=False",
+            + "range: 確認: スケジュールの保存に成功しました。 SpecifyDate move=True " + start.ToString("yyyy/MM/dd HH:mm") + " changed=False\n"
+            + "off-step everyday: 確認: スケジュールの保存に成功しました。 12:05 weekly 12:05\n"
+            + "off-step range: 確認: スケジュールの保存に成功しました。 22:05 01:05",
             F.Run(ScheduleMove));
     }
 
@@ -244,6 +246,28 @@ public class GuiScreensTests
         stored = Stored();
         F.Log("range: " + Dialogs() + " " + stored.ScheduleType + " move=" + stored.IsMoveScheduled + " " + stored.NextMove.ToString("yyyy/MM/dd HH:mm")
             + " changed=" + panel.checkConfigChange());
+
+        // stored times off the five-minute lists (such as 12:07) load as the step below and save
+        CClient client = new CClient();
+        CConfig config = new CConfig();
+        client.GetConfiguration(ref config);
+        config.Configs[1].ScheduleType = CConfig.E_ScheduleType.EveryDay;
+        config.Configs[1].EverydayStartTime = new DateTime(0).AddHours(12).AddMinutes(7);
+        for (int day = 0; day < 7; day++) config.Configs[1].EveryWeekStartTimes[day] = config.Configs[1].EverydayStartTime;
+        client.PutConfiguration(config);
+        panel.myLoad();
+        Click(panel, "button_save_Click");
+        stored = Stored();
+        F.Log("off-step everyday: " + Dialogs() + " " + stored.EverydayStartTime.ToString("HH:mm") + " weekly " + stored.EveryWeekStartTimes[6].ToString("HH:mm"));
+        client.GetConfiguration(ref config);
+        config.Configs[1].ScheduleType = CConfig.E_ScheduleType.SpecifyDate;
+        config.Configs[1].SpecifiedStartDateTime = DateTime.Today.AddDays(3).AddHours(22).AddMinutes(7);
+        config.Configs[1].SpecifiedEndDateTime = DateTime.Today.AddDays(4).AddHours(1).AddMinutes(7);
+        client.PutConfiguration(config);
+        panel.myLoad();
+        Click(panel, "button_save_Click");
+        stored = Stored();
+        F.Log("off-step range: " + Dialogs() + " " + stored.SpecifiedStartDateTime.ToString("HH:mm") + " " + stored.SpecifiedEndDateTime.ToString("HH:mm"));
         panel.Dispose();
     }
 
