@@ -3,7 +3,7 @@
  * for running on Linux/Mono. It ALWAYS REFUSES: no key, setting or date makes it
  * report a licence as valid. It stores nothing and decodes nothing.
  *
- * Built by 015_MeltaTraWindowsLicLib/MeltaTra.Windows.LicLib.csproj with gcc into
+ * Built by MeltaTra.Windows.LicLib/MeltaTra.Windows.LicLib.csproj with gcc into
  * libLicLib.so, which Mono loads for [DllImport("LicLib.dll")] in
  * LicenseUnmanagedBridge.cs. Only the two entry points the bridge calls exist.
  *
