@@ -112,16 +112,16 @@ namespace emFE_gui_MainWindow
 
 			// The loop counter is both the array index and the case label, so case 0 is Monday and
 			// case 6 is Sunday.
-			for (int accm = 0; accm < 7; accm++)
+			for (int dayIndex = 0; dayIndex < 7; dayIndex++)
 			{
-				switch (accm)
+				switch (dayIndex)
 				{
-					case 0:
-						this.checkBox_mon.Checked = config.Configs[i].CheckDayOfWeek[accm];
+					case (int)week.mon:
+						this.checkBox_mon.Checked = config.Configs[i].CheckDayOfWeek[dayIndex];
 						// "HH" gives a two-digit 24-hour value such as "09", matching the hour
 						// list items.
-						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
-						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
+						hour = config.Configs[i].EveryWeekStartTimes[dayIndex].ToString("HH");
+						min = (config.Configs[i].EveryWeekStartTimes[dayIndex].Minute / 5 * 5).ToString("00");
 
 						// IndexOf returns -1 when the stored value has no matching item. The
 						// minute is rounded down to the five-minute list, so 12:07 selects "05".
@@ -133,64 +133,64 @@ namespace emFE_gui_MainWindow
 						this.comboBox_mon_m.SelectedIndex = index;
 
 						break;
-					case 1:
-						this.checkBox_tue.Checked = config.Configs[i].CheckDayOfWeek[accm];
+					case (int)week.tue:
+						this.checkBox_tue.Checked = config.Configs[i].CheckDayOfWeek[dayIndex];
 
-						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
+						hour = config.Configs[i].EveryWeekStartTimes[dayIndex].ToString("HH");
 						index = this.comboBox_tue_h.Items.IndexOf(hour);
 						this.comboBox_tue_h.SelectedIndex =index ;
 
-						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
+						min = (config.Configs[i].EveryWeekStartTimes[dayIndex].Minute / 5 * 5).ToString("00");
 						index = this.comboBox_tue_m.Items.IndexOf(min);
 						this.comboBox_tue_m.SelectedIndex = index;
 
 						break;
-					case 2:
-						this.checkBox_wed.Checked = config.Configs[i].CheckDayOfWeek[accm];
-						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
+					case (int)week.wed:
+						this.checkBox_wed.Checked = config.Configs[i].CheckDayOfWeek[dayIndex];
+						hour = config.Configs[i].EveryWeekStartTimes[dayIndex].ToString("HH");
 						index = this.comboBox_wed_h.Items.IndexOf(hour);
 						this.comboBox_wed_h.SelectedIndex =index;
-						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
+						min = (config.Configs[i].EveryWeekStartTimes[dayIndex].Minute / 5 * 5).ToString("00");
 						index = this.comboBox_wed_m.Items.IndexOf(min);
 						this.comboBox_wed_m.SelectedIndex = index;
 
 						break;
-					case 3:
-						this.checkBox_thu.Checked = config.Configs[i].CheckDayOfWeek[accm];
-						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
+					case (int)week.thu:
+						this.checkBox_thu.Checked = config.Configs[i].CheckDayOfWeek[dayIndex];
+						hour = config.Configs[i].EveryWeekStartTimes[dayIndex].ToString("HH");
 						index = this.comboBox_ths_h.Items.IndexOf(hour);
 						this.comboBox_ths_h.SelectedIndex =index;
-						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
+						min = (config.Configs[i].EveryWeekStartTimes[dayIndex].Minute / 5 * 5).ToString("00");
 						index = this.comboBox_ths_m.Items.IndexOf(min);
 						this.comboBox_ths_m.SelectedIndex = index;
 
 						break;
-					case 4:
-						this.checkBox_fri.Checked = config.Configs[i].CheckDayOfWeek[accm];
-						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
+					case (int)week.fri:
+						this.checkBox_fri.Checked = config.Configs[i].CheckDayOfWeek[dayIndex];
+						hour = config.Configs[i].EveryWeekStartTimes[dayIndex].ToString("HH");
 						index = this.comboBox_fri_h.Items.IndexOf(hour);
 						this.comboBox_fri_h.SelectedIndex =index;
-						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
+						min = (config.Configs[i].EveryWeekStartTimes[dayIndex].Minute / 5 * 5).ToString("00");
 						index = this.comboBox_fri_m.Items.IndexOf(min);
 						this.comboBox_fri_m.SelectedIndex = index;
 
 						break;
-					case 5:
-						this.checkBox_sat.Checked = config.Configs[i].CheckDayOfWeek[accm];
-						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
+					case (int)week.sat:
+						this.checkBox_sat.Checked = config.Configs[i].CheckDayOfWeek[dayIndex];
+						hour = config.Configs[i].EveryWeekStartTimes[dayIndex].ToString("HH");
 						index = this.comboBox_sat_h.Items.IndexOf(hour);
 						this.comboBox_sat_h.SelectedIndex =index;
-						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
+						min = (config.Configs[i].EveryWeekStartTimes[dayIndex].Minute / 5 * 5).ToString("00");
 						index = this.comboBox_sat_m.Items.IndexOf(min);
 						this.comboBox_sat_m.SelectedIndex = index;
 
 						break;
-					case 6:
-						this.checkBox_sun.Checked = config.Configs[i].CheckDayOfWeek[accm];
-						hour = config.Configs[i].EveryWeekStartTimes[accm].ToString("HH");
+					case (int)week.sun:
+						this.checkBox_sun.Checked = config.Configs[i].CheckDayOfWeek[dayIndex];
+						hour = config.Configs[i].EveryWeekStartTimes[dayIndex].ToString("HH");
 						index = this.comboBox_sun_h.Items.IndexOf(hour);
 						this.comboBox_sun_h.SelectedIndex =index;
-						min = (config.Configs[i].EveryWeekStartTimes[accm].Minute / 5 * 5).ToString("00");
+						min = (config.Configs[i].EveryWeekStartTimes[dayIndex].Minute / 5 * 5).ToString("00");
 						index = this.comboBox_sun_m.Items.IndexOf(min);
 						this.comboBox_sun_m.SelectedIndex = index;
 						break;
