@@ -229,7 +229,7 @@ namespace emFE_gui_MainWindow
             // acts.
             if (radioButton_AddBunseki.Checked == true)
             {
-                bool i_Add = false;
+                bool alreadyListed = false;
                 if (m_Bunfile == false)
                 {
                     // Without an open analysis file there is nothing to list, so selection reverts
@@ -251,29 +251,29 @@ namespace emFE_gui_MainWindow
                     button_Can.SetBounds(171, 155, 86, 22);
                     this.SetBounds(0, 0, 275, 215, BoundsSpecified.Size);
 
-                    ArrayList i_arrExtList = new ArrayList();
+                    ArrayList extList = new ArrayList();
                     // Zero means success. List items persist across toggles, so an entry is added
                     // only if no existing item has the same text; repeats within the returned list
                     // are dropped too.
-                    if (client.GetExtentionsList(CComFunc.getNowSettingEnum(), ref i_arrExtList) == 0)
+                    if (client.GetExtentionsList(CComFunc.getNowSettingEnum(), ref extList) == 0)
                     {
-                        for (int i = 0; i < i_arrExtList.Count; i++)
+                        for (int i = 0; i < extList.Count; i++)
                         {
                             foreach (Object item in checkedListBox_Bunseki.Items)
                             {
-                                if (i_arrExtList[i].ToString() == item.ToString())
+                                if (extList[i].ToString() == item.ToString())
                                 {
-                                    i_Add = true;
+                                    alreadyListed = true;
                                     break;
                                 }
                             }
 
-                            if (i_Add == false)
+                            if (alreadyListed == false)
                             {
-                                checkedListBox_Bunseki.Items.Add(i_arrExtList[i]);
+                                checkedListBox_Bunseki.Items.Add(extList[i]);
                             }
 
-                            i_Add = false;
+                            alreadyListed = false;
                         }
                     }
                     else
@@ -313,22 +313,22 @@ namespace emFE_gui_MainWindow
         /// <summary>
         /// 拡張子を指定して追加 検証
         /// </summary>
-        private int checkShitei(string k)
+        private int checkShitei(string extension)
         {
             // 文字入力チェック
-            if (k == "")
+            if (extension == "")
             {
                 return -1;
             }
             // 文字数上限チェック
-            if (k.Length > 10)
+            if (extension.Length > 10)
             {
                 // The text box already caps input at 10 characters, and leading dots are stripped
                 // before this check, so ".abcdefghi" passes as 9 characters.
                 return -2;
             }
             // ドット入力チェック
-            if (k.IndexOf('.') != -1)
+            if (extension.IndexOf('.') != -1)
             {
                 // A dot left after leading-dot stripping is rejected, e.g. "tar.gz" returns -4.
                 return -4;
@@ -345,10 +345,10 @@ namespace emFE_gui_MainWindow
         /// <summary>
         /// 分析ファイルから追加 検証
         /// </summary>
-        private int checkBunseki(int k)
+        private int checkBunseki(int checkedCount)
         {
             // 拡張子数チェック
-            if (k < 1)
+            if (checkedCount < 1)
             {
                 // Nothing ticked gives -3, and DialogResult stays None, which keeps the dialog
                 // open.
@@ -387,7 +387,7 @@ namespace emFE_gui_MainWindow
         private void button_Add_Click(object sender, EventArgs e)
         {
             int i = 0;
-            int y = 0;
+            int checkResult = 0;
 
             if (radioButton_AddShitei.Checked == true)
             {
@@ -402,16 +402,16 @@ namespace emFE_gui_MainWindow
                     m_List[0] = m_List[0].TrimStart('.');
                 }
 
-                y = checkShitei(m_List[0]);
+                checkResult = checkShitei(m_List[0]);
 
-                if (y == 0)
+                if (checkResult == 0)
                 {
                     // checkShitei has already set DialogResult to OK; resetting it to None is what
                     // keeps the dialog open when the file-name character check fails.
                     if (CComFunc.checkFileNameCode(m_List[0]) == false)
                     {
                         DialogResult = DialogResult.None;
-                        y = -2;
+                        checkResult = -2;
                     }
                 }
             }
@@ -422,7 +422,7 @@ namespace emFE_gui_MainWindow
                 m_List = new string[checkedListBox_Bunseki.CheckedItems.Count];
 
                 CheckedListBox.CheckedItemCollection checkedItem = checkedListBox_Bunseki.CheckedItems;
-                y = checkBunseki(checkedItem.Count);
+                checkResult = checkBunseki(checkedItem.Count);
 
                 foreach (Object item in checkedItem)
                 {
@@ -432,7 +432,7 @@ namespace emFE_gui_MainWindow
                 }
             }
 
-            if (y == 0)
+            if (checkResult == 0)
             {
                 // m_Close marks accepted input; the FormClosing handler keeps m_List only when it
                 // is true.
@@ -441,7 +441,7 @@ namespace emFE_gui_MainWindow
             else
             {
                 // エラー処理
-                switch (y)
+                switch (checkResult)
                 {
                     case -1:
                         MessageBox.Show(CMessage.CS_GetMessage(2070), Properties.Resources.dlg_exp_bar_err, MessageBoxButtons.OK, MessageBoxIcon.Error);
