@@ -1140,10 +1140,10 @@ namespace emFE_gui_MainWindow
 
 					// Only the first character of each path is compared, with case-sensitive
 					// string.Compare, to decide "same drive as windir".
-					string folder4 = target_folder.Substring(0,1);
-					string folder5 = windows_folder.Substring(0,1);
+					string driveLetter = target_folder.Substring(0,1);
+					string windowsDriveLetter = windows_folder.Substring(0,1);
 
-					if (string.Compare(folder4,folder5) == 0)
+					if (string.Compare(driveLetter,windowsDriveLetter) == 0)
 					{
 						mode = 1;
 					}
@@ -1175,9 +1175,9 @@ namespace emFE_gui_MainWindow
 								return -15;
 							}
 
-							folder4 = keep_folder.Substring(0,1);
+							driveLetter = keep_folder.Substring(0,1);
 
-							if (String.Compare(folder4,folder5) == 0)
+							if (String.Compare(driveLetter,windowsDriveLetter) == 0)
 							{
 								mode = mode + 2;
 							}
@@ -1225,29 +1225,29 @@ namespace emFE_gui_MainWindow
 			// Example: "C:\Data" and "c:\data\sub\" give C:|DATA and C:|DATA|SUB; both compared
 			// segments match, so the result is false. "C:\Data" and "C:\Data2" differ at DATA vs
 			// DATA2, so the result is true.
-			string drive1 = path1.ToUpper();
-			string drive2 = path2.ToUpper();
+			string upperPath1 = path1.ToUpper();
+			string upperPath2 = path2.ToUpper();
 
 			// An empty path (Program Files on Mono/Linux) names no folder; on Linux its single
 			// empty segment would match the root segment of every absolute path.
-			if (drive1 == "" || drive2 == "")
+			if (upperPath1 == "" || upperPath2 == "")
 			{
 				return true;
 			}
 
-			if (drive1.EndsWith("\\") || drive1.EndsWith("/"))
+			if (upperPath1.EndsWith("\\") || upperPath1.EndsWith("/"))
 			{
-				drive1 = drive1.Remove(drive1.Length-1,1);
+				upperPath1 = upperPath1.Remove(upperPath1.Length-1,1);
 			}
 
-			if (drive2.EndsWith("\\") || drive2.EndsWith("/"))
+			if (upperPath2.EndsWith("\\") || upperPath2.EndsWith("/"))
 			{
-				drive2 = drive2.Remove(drive2.Length-1,1);
+				upperPath2 = upperPath2.Remove(upperPath2.Length-1,1);
 			}
 
-			string[] tmp1 = drive1.Split('\\', '/');
+			string[] segments1 = upperPath1.Split('\\', '/');
 
-			string[] tmp2 = drive2.Split('\\', '/');
+			string[] segments2 = upperPath2.Split('\\', '/');
 
 			// This stays false when every compared segment matches, which is the nested or equal
 			// case.
@@ -1255,11 +1255,11 @@ namespace emFE_gui_MainWindow
 
 			// Only the shorter list is walked, so the index never runs past either array. Swapping
 			// the arguments does not change the result.
-			if (tmp1.Length <= tmp2.Length)
+			if (segments1.Length <= segments2.Length)
 			{
-				for(int i=0; i < tmp1.Length; i++)
+				for(int i=0; i < segments1.Length; i++)
 				{
-					if (tmp1[i].CompareTo(tmp2[i]) == 0)
+					if (segments1[i].CompareTo(segments2[i]) == 0)
 					{
 						result = false;
 					}
@@ -1278,9 +1278,9 @@ namespace emFE_gui_MainWindow
 			}
 			else
 			{
-				for(int i=0; i < tmp2.Length; i++)
+				for(int i=0; i < segments2.Length; i++)
 				{
-					if (tmp2[i].CompareTo(tmp1[i]) == 0)
+					if (segments2[i].CompareTo(segments1[i]) == 0)
 					{
 						result = false;
 					}
