@@ -192,7 +192,7 @@ namespace emFE_gui_MainWindow
             if ((this.comboBox_settei.SelectedIndex + 1) != (int)CDataCommon.SetteiJyokyo)
             {
                 //退避
-                sub.silializeSimulationItem();
+                sub.initializeSimulationItem();
 
                 //選択された設定状態により
                 int i = this.comboBox_settei.SelectedIndex + 1;

@@ -210,7 +210,7 @@ namespace emFE_gui_MainWindow
         private void button1_Click(object sender, EventArgs e)
         {
             E_SettingsID eSetting = CComFunc.getNowSettingEnum();
-            bool bCompressStatus = false;
+            bool isWithinType = false;
 
             CConfig cConfig = new CConfig();
             // The configuration is read again on each click, so the group comes from the stored
@@ -238,7 +238,7 @@ namespace emFE_gui_MainWindow
                 {
                     eFileType = CConfig.E_FileType.Create;
                 }
-                bCompressStatus = true;
+                isWithinType = true;
 
             }
             else
@@ -263,7 +263,7 @@ namespace emFE_gui_MainWindow
             
             // The earliest accepted cutoff is today minus 9999 days. For Access, Update and Create
             // the day before BoundDate must also lie inside that range. If it does not, nothing is sent.
-            if (dateT.AddDays(bCompressStatus ? -1 : 0) < DateTime.Now.Date.AddDays(-9999))
+            if (dateT.AddDays(isWithinType ? -1 : 0) < DateTime.Now.Date.AddDays(-9999))
             {
                 //移動設定を反映した結果、範囲外を指定したとき(日付の検索範囲は約27年)
                 MessageBox.Show(CMessage.CS_GetMessage(2115), Properties.Resources.dlg_exp_bar_err, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -380,7 +380,7 @@ namespace emFE_gui_MainWindow
             // condition, after resetting the display. Always returns true.
             int setting = (int)CDataCommon.SetteiJyokyo;//選択している設定が2番目の設定なら1、3つ目の設定なら2
 
-            silializeSimulationItem();
+            initializeSimulationItem();
 
             m_FileMoveMethod = config.Configs[(int)setting].FileMoveMethod;
 
@@ -450,7 +450,7 @@ namespace emFE_gui_MainWindow
         /// The slider and buttons are disabled so that Scroll, reflect and report cannot act on an
         /// earlier run.
         /// </summary>
-        public void silializeSimulationItem()
+        public void initializeSimulationItem()
         {
             //シミュレーションバー以下の初期化
             this.trackBar1.Enabled = false;
@@ -502,17 +502,17 @@ namespace emFE_gui_MainWindow
 
             // Only result 1 hides the move-target display; result 2 leaves m_IsMoveTargetFile
             // true, and -1 resets the display and ends the run.
-            int IsAccessCheck = setMinMaxsimulateDate();
+            int rangeResult = setMinMaxsimulateDate();
 
-            if (IsAccessCheck == -1)
+            if (rangeResult == -1)
             {
-                silializeSimulationItem();
+                initializeSimulationItem();
                 MessageBox.Show(CMessage.CS_GetMessage(2081), Properties.Resources.dlg_exp_bar_err, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Cursor.Current = Cursors.Default;
                 return;
             }
 
-            if (IsAccessCheck == 1)//どちらのリストにも値が格納されていないとき
+            if (rangeResult == 1)//どちらのリストにも値が格納されていないとき
             {
                 //移動対象ファイルの表示をしないことを記録する
                 this.m_IsMoveTargetFile = false;
@@ -714,19 +714,19 @@ namespace emFE_gui_MainWindow
         {
             // Rounds half away from zero at iDigits decimals: 12.125 with 2 gives 12.13, and -1.5
             // with 0 gives -2.
-            double iRound;
-            double iTruncate;
+            double rounded;
+            double scale;
 
-            iTruncate = Math.Pow(10, iDigits);
+            scale = Math.Pow(10, iDigits);
             if (dValue > 0)
             {
-                iRound = Math.Floor(dValue * iTruncate + 0.5) / iTruncate;  //四捨五入
+                rounded = Math.Floor(dValue * scale + 0.5) / scale;  //四捨五入
             }
             else
             {
-                iRound = Math.Ceiling(dValue * iTruncate - 0.5) / iTruncate;//四捨五入(負数)
+                rounded = Math.Ceiling(dValue * scale - 0.5) / scale;//四捨五入(負数)
             }
-            return iRound;
+            return rounded;
         }
         
         //小数点第3位以下を切り捨てる
@@ -1369,33 +1369,33 @@ namespace emFE_gui_MainWindow
 
             int H = 30;                 //高さしか使わないので30で固定
             Int32 W = 400;               //バー全体の幅
-            int cut_up = 0;
+            int boxWidth = 0;
 
             // Widths are truncated to whole percent. exeptsize only counts toward dBarPersent,
             // because the grey box always spans W and shows whatever the others leave uncovered.
-            Int32 prve2W = (int)errsize;
-            Int32 prevw3w = (int)systemsize;
-            Int32 prvew4w = (int)target2size;
-            Int32 prvew5w = (int)target1size;
+            Int32 errPercent = (int)errsize;
+            Int32 systemPercent = (int)systemsize;
+            Int32 target2Percent = (int)target2size;
+            Int32 target1Percent = (int)target1size;
 
             //5.移動対象(赤色のバー)ファイル数
-            this.pictureBox_Target1.Size = new Size(prvew5w * 4, H);
+            this.pictureBox_Target1.Size = new Size(target1Percent * 4, H);
             // The five boxes all sit at (0,0) and overlap. Target1 was added to panel_Border
             // first, so it is in front, and each box behind it is as wide as its own share plus
             // every box in front of it. Example: target1 30 % and target2 20 % give widths 120 and
             // 200 px, so 80 px of green shows.
-            cut_up = this.pictureBox_Target1.Size.Width + prvew4w * 4;
+            boxWidth = this.pictureBox_Target1.Size.Width + target2Percent * 4;
 
             //4.移動対象Ⓧ(緑色のバー)ファイル数
-            this.pictureBox_Target2.Size = new Size(cut_up, H);
-            cut_up = this.pictureBox_Target2.Size.Width + prevw3w * 4;
+            this.pictureBox_Target2.Size = new Size(boxWidth, H);
+            boxWidth = this.pictureBox_Target2.Size.Width + systemPercent * 4;
 
             //3.システムファイル数(空色色のバー)ファイル数
-            this.pictureBox_Sytem.Size = new Size(cut_up, H);
-            cut_up = this.pictureBox_Sytem.Size.Width + prve2W * 4;
+            this.pictureBox_Sytem.Size = new Size(boxWidth, H);
+            boxWidth = this.pictureBox_Sytem.Size.Width + errPercent * 4;
 
             //2.対象外ファイル数(黄色のバー)ファイル数
-            this.pictureBox_Err.Size = new Size(cut_up, H);
+            this.pictureBox_Err.Size = new Size(boxWidth, H);
 
             //1.除外ファイル数(灰色のバー)ファイル数
             this.pictureBox_Except.Size = new Size(W, H);
@@ -1421,7 +1421,7 @@ namespace emFE_gui_MainWindow
             //条件が変更したら各バーをリセットする
             if (this.m_NowComboIndex != this.comboBox_joken.SelectedIndex)
             {
-                silializeSimulationItem();
+                initializeSimulationItem();
                 m_NowComboIndex = this.comboBox_joken.SelectedIndex;
             }
         }
