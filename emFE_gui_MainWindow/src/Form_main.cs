@@ -69,7 +69,7 @@ namespace emFE_gui_MainWindow
             objMail = new uc_mail();
             objLicense = new uc_license();
             // The licence panel keeps a reference back to this form.
-            objLicense.ParentFormOBJ = (Form_main)this;
+            objLicense.ParentFormOBJ = this;
             objSummary = new uc_summary();
             //設定状況を初期化
             CDataCommon.SetteiJyokyo = E_Settei.setting1;

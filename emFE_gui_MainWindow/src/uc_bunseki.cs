@@ -150,9 +150,9 @@ namespace emFE_gui_MainWindow
             }
 
             //対象フォルダ
-            this.textBox_TaisyoFldPath.Text = config.Configs[(int)selectNo].TargetDir;
+            this.textBox_TaisyoFldPath.Text = config.Configs[selectNo].TargetDir;
             //保管フォルダ
-            this.textBox_HokanFldPath.Text = config.Configs[(int)selectNo].KeepDir;
+            this.textBox_HokanFldPath.Text = config.Configs[selectNo].KeepDir;
            
         }
 

@@ -166,15 +166,14 @@ namespace emFE_gui_MainWindow
                 this.checkBox_yoteistart.Checked = true;
 
                 this.dateTimePicker1.Value = config.Configs[setteikey].NextAnalisys.Date;
-                this.comboBox_h.SelectedIndex=Int32.Parse( config.Configs[setteikey].NextAnalisys.Hour.ToString());
-                this.comboBox_m.SelectedIndex = (Int32.Parse(config.Configs[setteikey].NextAnalisys.ToString("mm"))) / 5;
+                this.comboBox_h.SelectedIndex=config.Configs[setteikey].NextAnalisys.Hour;
+                this.comboBox_m.SelectedIndex = config.Configs[setteikey].NextAnalisys.Minute / 5;
             }
             else
             {
                 this.label_JikaiBun.Text = Properties.Resources.bunseki_msg_NoSche;
                 this.checkBox_yoteistart.Checked = false;
-                DateTime dateTimeValue = DateTime.Now;
-                this.dateTimePicker1.Value = dateTimeValue;
+                this.dateTimePicker1.Value = DateTime.Now;
                 this.comboBox_h.SelectedIndex = 23;
                 this.comboBox_m.SelectedIndex = 11;
                 this.panel_yoteibi.Enabled = false;

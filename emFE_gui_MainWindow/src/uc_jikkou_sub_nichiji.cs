@@ -271,7 +271,7 @@ namespace emFE_gui_MainWindow
 
             // A zero-tick DateTime is the stored marker for "not set"; getDisp writes the same
             // value for an unchecked end.
-            DateTime tmp_datetime = new DateTime((long)0);
+            DateTime tmp_datetime = new DateTime(0);
 
             try
             {
@@ -377,8 +377,7 @@ namespace emFE_gui_MainWindow
                 {
                     // An unchecked forced stop is saved as the zero "not set" marker, not as the
                     // shown end time.
-                    DateTime w_datetime = new DateTime((long)0);
-                    config.Configs[index].SpecifiedEndDateTime = w_datetime;
+                    config.Configs[index].SpecifiedEndDateTime = new DateTime(0);
                 }
             }
             catch (Exception e)
@@ -437,7 +436,7 @@ namespace emFE_gui_MainWindow
         public bool checkConfigChangeGrandchild(emFE_api_InterfaceObj.CConfig config)
         {
             int index = (int)CDataCommon.SetteiJyokyo;
-            DateTime w_datetime = new DateTime((long)0);
+            DateTime w_datetime = new DateTime(0);
             string tmp_str = "";
             DateTime tmp_datetime = this.dateTimePicker_start.Value;
             tmp_str = tmp_datetime.ToString("yyyyMMdd");

@@ -382,11 +382,11 @@ namespace emFE_gui_MainWindow
 
             initializeSimulationItem();
 
-            m_FileMoveMethod = config.Configs[(int)setting].FileMoveMethod;
+            m_FileMoveMethod = config.Configs[setting].FileMoveMethod;
 
-            if (config.Configs[(int)setting].FileType == CConfig.E_FileType.Access
-                || config.Configs[(int)setting].FileType == CConfig.E_FileType.Update
-                || config.Configs[(int)setting].FileType == CConfig.E_FileType.Create)
+            if (config.Configs[setting].FileType == CConfig.E_FileType.Access
+                || config.Configs[setting].FileType == CConfig.E_FileType.Update
+                || config.Configs[setting].FileType == CConfig.E_FileType.Create)
             {
                 m_IsExec = true;
             }
@@ -396,23 +396,23 @@ namespace emFE_gui_MainWindow
             }
 
             //保存期間設定を日数に変換
-            if (config.Configs[(int)setting].TermVal == CConfig.E_TermVal.Year)
+            if (config.Configs[setting].TermVal == CConfig.E_TermVal.Year)
             {
                 // Fixed lengths are used: 2 years become 730 days and 3 months become 90 days. Any
                 // other unit is taken as days.
-                m_BoundDay = config.Configs[(int)setting].PastVal * 365;
+                m_BoundDay = config.Configs[setting].PastVal * 365;
             }
-            else if (config.Configs[(int)setting].TermVal == CConfig.E_TermVal.Month)
+            else if (config.Configs[setting].TermVal == CConfig.E_TermVal.Month)
             {
-                m_BoundDay = config.Configs[(int)setting].PastVal * 30;
+                m_BoundDay = config.Configs[setting].PastVal * 30;
             }
             else
             {
-                m_BoundDay = config.Configs[(int)setting].PastVal;
+                m_BoundDay = config.Configs[setting].PastVal;
             }
 
             //シミュレーション日付条件
-            if (config.Configs[(int)setting].DateCondition == CConfig.E_DateCondition.Access)
+            if (config.Configs[setting].DateCondition == CConfig.E_DateCondition.Access)
             {
                 // Setting SelectedIndex raises SelectedIndexChanged before m_NowComboIndex
                 // changes, so the handler resets the display. If DateCondition matches none of the
@@ -420,12 +420,12 @@ namespace emFE_gui_MainWindow
                 comboBox_joken.SelectedIndex = (int)E_Simulate_Condition.Access;
                 m_NowComboIndex = (int)E_Simulate_Condition.Access;
             }
-            else if (config.Configs[(int)setting].DateCondition == CConfig.E_DateCondition.Update)
+            else if (config.Configs[setting].DateCondition == CConfig.E_DateCondition.Update)
             {
                 comboBox_joken.SelectedIndex = (int)E_Simulate_Condition.Update;
                 m_NowComboIndex = (int)E_Simulate_Condition.Update;
             }
-            else if (config.Configs[(int)setting].DateCondition == CConfig.E_DateCondition.Create)
+            else if (config.Configs[setting].DateCondition == CConfig.E_DateCondition.Create)
             {
                 comboBox_joken.SelectedIndex = (int)E_Simulate_Condition.Create;
                 m_NowComboIndex = (int)E_Simulate_Condition.Create;
