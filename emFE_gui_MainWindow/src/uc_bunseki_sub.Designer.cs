@@ -109,7 +109,7 @@ namespace emFE_gui_MainWindow
             }
 
             // Status(待機/実行/中断／無効)を更新
-            if (client.GetAnalyzeStatus(setteiid, ref status) == 0)
+            if (client.GetAnalyzeStatus(setteiid, ref status) == (int)E_ReturnValue.RET_OK)
             {
                 switch (status)
                 {

@@ -160,7 +160,7 @@ namespace emFE_gui_MainWindow
                 // The service does the deletion. 0 is success, 1 is shown as a warning, and any
                 // other value is traced as an error.
                 ret = client.DeleteAnalyzeDB();
-                if( ret == 0 ) {
+                if( ret == (int)emFE_api_InterfaceObj.CEnum.enmError.RET_NORMAL ) {
                     // ## メッセージ ##
                     // 2110
                     CTrace.Event( emFE_com_Message.CMessage.CS_GetMessage( 2110 ) );
@@ -168,7 +168,7 @@ namespace emFE_gui_MainWindow
                                                             emFE_gui_MainWindow.Properties.Resources.dlg_exp_bar_kakunin,
                                                             System.Windows.Forms.MessageBoxButtons.OK,
                                                             System.Windows.Forms.MessageBoxIcon.Information );
-                } else if( ret == 1 ) {
+                } else if( ret == (int)emFE_api_InterfaceObj.CEnum.enmError.RET_WARNING ) {
                     // ## メッセージ ##
                     // 2058 現在データベースを使用中です。
                     CTrace.Event( emFE_com_Message.CMessage.CS_GetMessage( 2058 ) );

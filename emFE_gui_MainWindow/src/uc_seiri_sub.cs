@@ -94,7 +94,7 @@ namespace emFE_gui_MainWindow
 
             bool isStart = false;
             // 復元状態の監視
-            if (client.GetRestoreStatus(curSetting, ref state) == 0)
+            if (client.GetRestoreStatus(curSetting, ref state) == (int)E_ReturnValue.RET_OK)
             {
                 // The run button can be enabled only when the restore status is Finished. Ready,
                 // Canceling, any other state or a failed query keeps it disabled.
@@ -122,7 +122,7 @@ namespace emFE_gui_MainWindow
             if (isStart)
             {
                 // 整理状態の監視
-                if (client.GetArrangeStatus(curSetting, ref state) == 0)
+                if (client.GetArrangeStatus(curSetting, ref state) == (int)E_ReturnValue.RET_OK)
                 {
                     // This is the second gate: the arrange status must also be Finished. Both
                     // restore and arrange must be idle before another action can start.
