@@ -228,7 +228,7 @@ namespace emFE_gui_MainWindow
 			this.textBox_HokanFldSize.Size = new System.Drawing.Size(53, 19);
 			this.textBox_HokanFldSize.TabIndex = 22;
 			this.textBox_HokanFldSize.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.textBox_HokanFldSize.TextChanged += new System.EventHandler(this.textBox3_TextChanged);
+			this.textBox_HokanFldSize.TextChanged += new System.EventHandler(this.textBox_HokanFldSize_TextChanged);
 			this.textBox_HokanFldSize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_HokanFldSize_KeyPress);
 			// 
 			// label3

@@ -589,7 +589,7 @@ namespace emFE_gui_MainWindow
 		/// <summary>
 		/// 「移動条件」の「上限容量」が変更された場合でも、「無制限」にチェックを入れない。
 		/// </summary>
-		private void textBox3_TextChanged(object sender, EventArgs e)
+		private void textBox_HokanFldSize_TextChanged(object sender, EventArgs e)
 		{
 			//「移動条件」の「上限容量」が変更された場合でも、「無制限」にチェックを入れない。
 			this.chkbox_museigen.Checked = false;

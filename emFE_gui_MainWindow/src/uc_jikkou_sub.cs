@@ -243,7 +243,7 @@ namespace emFE_gui_MainWindow
 			this.radioButton_Command.TabIndex = 1;
 			this.radioButton_Command.Text = "コマンドから実行";
 			this.radioButton_Command.UseVisualStyleBackColor = true;
-			this.radioButton_Command.CheckedChanged += new System.EventHandler(this.radioButton_nasi_CheckedChanged);
+			this.radioButton_Command.CheckedChanged += new System.EventHandler(this.radioButton_Command_CheckedChanged);
 			// 
 			// radioButton_mainichi
 			// 
@@ -318,7 +318,7 @@ namespace emFE_gui_MainWindow
 			this.Controls.Add(this.groupBox1);
 			this.Name = m_className;
 			this.Size = new System.Drawing.Size(428, 354);
-			this.Load += new System.EventHandler(this.uc_schedule_sub_Load);
+			this.Load += new System.EventHandler(this.uc_jikkou_sub_Load);
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();
 			this.ResumeLayout(false);
@@ -419,7 +419,7 @@ namespace emFE_gui_MainWindow
         /// <returns>
         ///     なし </returns>
         /// -----------------------------------------------------------------
-        private void uc_schedule_sub_Load(object sender, System.EventArgs e)
+        private void uc_jikkou_sub_Load(object sender, System.EventArgs e)
         {
             // 右側の表示領域の初期化処理
             this.panel_hyouji.Controls.Clear();
@@ -432,7 +432,7 @@ namespace emFE_gui_MainWindow
         /// <returns>
         ///     なし </returns>
         /// -----------------------------------------------------------------
-        private void radioButton_nasi_CheckedChanged(object sender, System.EventArgs e)
+        private void radioButton_Command_CheckedChanged(object sender, System.EventArgs e)
         {
             // 右側の表示領域の初期化処理
             this.panel_hyouji.Controls.Clear();

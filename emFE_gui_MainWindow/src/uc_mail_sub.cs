@@ -35,7 +35,7 @@ namespace emFE_gui_MainWindow
         private System.Windows.Forms.TextBox txServerName;
         private System.Windows.Forms.Label lbServerName;
         private System.Windows.Forms.TextBox txToMailAddress3;
-        private System.Windows.Forms.Label lbToMailAddr0ess3;
+        private System.Windows.Forms.Label lbToMailAddress3;
         private System.Windows.Forms.TextBox txToMailAddress2;
         private System.Windows.Forms.Label lbToMailAddress2;
         private System.Windows.Forms.CheckBox cbSMTPAuth;
@@ -70,7 +70,7 @@ namespace emFE_gui_MainWindow
             this.cbMailComplete = new System.Windows.Forms.CheckBox();
             this.gbMailAddress = new System.Windows.Forms.GroupBox();
             this.txToMailAddress3 = new System.Windows.Forms.TextBox();
-            this.lbToMailAddr0ess3 = new System.Windows.Forms.Label();
+            this.lbToMailAddress3 = new System.Windows.Forms.Label();
             this.txToMailAddress2 = new System.Windows.Forms.TextBox();
             this.lbToMailAddress2 = new System.Windows.Forms.Label();
             this.txToMailAddress1 = new System.Windows.Forms.TextBox();
@@ -113,7 +113,7 @@ namespace emFE_gui_MainWindow
             this.cbSendMail.TabIndex = 0;
             this.cbSendMail.Text = "メール通知を行う";
             this.cbSendMail.UseVisualStyleBackColor = true;
-            this.cbSendMail.CheckedChanged += new System.EventHandler(this.checkBox4_CheckedChanged);
+            this.cbSendMail.CheckedChanged += new System.EventHandler(this.cbSendMail_CheckedChanged);
             // 
             // gbMailItem
             // 
@@ -172,7 +172,7 @@ namespace emFE_gui_MainWindow
             // gbMailAddress
             // 
             this.gbMailAddress.Controls.Add(this.txToMailAddress3);
-            this.gbMailAddress.Controls.Add(this.lbToMailAddr0ess3);
+            this.gbMailAddress.Controls.Add(this.lbToMailAddress3);
             this.gbMailAddress.Controls.Add(this.txToMailAddress2);
             this.gbMailAddress.Controls.Add(this.lbToMailAddress2);
             this.gbMailAddress.Controls.Add(this.txToMailAddress1);
@@ -194,14 +194,14 @@ namespace emFE_gui_MainWindow
             this.txToMailAddress3.Size = new System.Drawing.Size(220, 19);
             this.txToMailAddress3.TabIndex = 7;
             // 
-            // lbToMailAddr0ess3
+            // lbToMailAddress3
             // 
-            this.lbToMailAddr0ess3.AutoSize = true;
-            this.lbToMailAddr0ess3.Location = new System.Drawing.Point(16, 94);
-            this.lbToMailAddr0ess3.Name = "lbToMailAddr0ess3";
-            this.lbToMailAddr0ess3.Size = new System.Drawing.Size(117, 12);
-            this.lbToMailAddr0ess3.TabIndex = 6;
-            this.lbToMailAddr0ess3.Text = "送信先メールアドレス3：";
+            this.lbToMailAddress3.AutoSize = true;
+            this.lbToMailAddress3.Location = new System.Drawing.Point(16, 94);
+            this.lbToMailAddress3.Name = "lbToMailAddress3";
+            this.lbToMailAddress3.Size = new System.Drawing.Size(117, 12);
+            this.lbToMailAddress3.TabIndex = 6;
+            this.lbToMailAddress3.Text = "送信先メールアドレス3：";
             // 
             // txToMailAddress2
             // 
@@ -281,7 +281,7 @@ namespace emFE_gui_MainWindow
             this.btSendTest.TabIndex = 13;
             this.btSendTest.Text = "テスト送信";
             this.btSendTest.UseVisualStyleBackColor = true;
-            this.btSendTest.Click += new System.EventHandler(this.button1_Click);
+            this.btSendTest.Click += new System.EventHandler(this.btSendTest_Click);
             // 
             // lb_LoginPassword
             // 
@@ -399,7 +399,7 @@ namespace emFE_gui_MainWindow
         {
             CTrace TraceOBJ = new CTrace(uc_mail_sub.m_className, System.Reflection.MethodBase.GetCurrentMethod().Name);
             // Setting Checked raises CheckedChanged only when the value changes. Loading true
-            // enables the three groups through checkBox4_CheckedChanged; loading false leaves them
+            // enables the three groups through cbSendMail_CheckedChanged; loading false leaves them
             // disabled as the designer set them.
             cbSendMail.Checked = config.IsSendMail;
             cbMailComplete.Checked = config.IsCompleteMail;
@@ -459,7 +459,7 @@ namespace emFE_gui_MainWindow
         /// The three groups start disabled in InitializeComponent to match the unchecked box; this
         /// keeps them in step with it.
         /// </summary>
-        void checkBox4_CheckedChanged(object sender, EventArgs e)
+        void cbSendMail_CheckedChanged(object sender, EventArgs e)
         {
             if (cbSendMail.Checked)
             {
@@ -504,7 +504,7 @@ namespace emFE_gui_MainWindow
             }
 
         }
-        void button1_Click(object sender, EventArgs e)
+        void btSendTest_Click(object sender, EventArgs e)
         {
             string msg;
             string TITLE = emFE_gui_MainWindow.Properties.Resources.dlg_exp_bar_kakunin;
