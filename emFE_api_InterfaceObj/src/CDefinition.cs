@@ -103,9 +103,9 @@ namespace emFE_api_InterfaceObj
                             {
                                 // If PortNo is missing, this uses 24323. Unlike the trace level,
                                 // the value is not checked against a valid range.
-                                int traceLevel = (int)ecoMinder2Key.GetValue("PortNo", 24323);
+                                int portNo = (int)ecoMinder2Key.GetValue("PortNo", 24323);
 
-                                return traceLevel;
+                                return portNo;
                             }
                         }
                     }

@@ -184,10 +184,10 @@ namespace evteLix
             }
             Ext = strExt;
 
+            DateTime createTime = DateTime.Now;
+            DateTime accessTime = DateTime.Now;
             DateTime writeTime = DateTime.Now;
-            DateTime readTime = DateTime.Now;
-            DateTime accTime = DateTime.Now;
-            nRet = CFileFunc.CS_GetFileTime(strFilePath, ref writeTime, ref readTime, ref accTime);
+            nRet = CFileFunc.CS_GetFileTime(strFilePath, ref createTime, ref accessTime, ref writeTime);
             if (nRet < 0)
             {
                 // Returning here leaves FilePath and Ext set but the size, owner and flags from
@@ -196,9 +196,9 @@ namespace evteLix
                 
                 return nRet;
             }
-            CreateTime = writeTime;
-            AccessTime = readTime;
-            WriteTime = accTime;
+            CreateTime = createTime;
+            AccessTime = accessTime;
+            WriteTime = writeTime;
 
             ulong nFileSize = 0;
             nRet = CFileFunc.CS_GetFileSize(strFilePath, out nFileSize);

@@ -399,14 +399,14 @@ namespace evteLix
                             //移動先
                             //移動先のパスを合わせる
                             string strFileAddres = StrCatFilePath(DestFolderPath, cFileInfo.FilePath.Substring(TargetFolderPath.Length));
-                            bool moveType = false;
+                            bool bOverWrite = false;
                             // The third CS_Copy argument is true only in COPY mode. In that mode
                             // the original is kept and no shortcut is made.
                             if (FileOptType == CFileOptData.E_FILE_OPT_TYPE.COPY)
                             {
-                                moveType = true;
+                                bOverWrite = true;
                             }
-                            nRet = CFileFunc.CS_Copy(cFileInfo.FilePath, strFileAddres, moveType);
+                            nRet = CFileFunc.CS_Copy(cFileInfo.FilePath, strFileAddres, bOverWrite);
                             if (nRet < 0)
                             {
                                 //エラーログ出力

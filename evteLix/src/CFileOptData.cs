@@ -665,18 +665,18 @@ namespace evteLix
 		{
 			// An unlisted BorderDateType leaves this at the current time, so the file is judged as
 			// if dated today.
-			DateTime now = DateTime.Now;
+			DateTime fileDate = DateTime.Now;
 
 			switch(BorderDateType)
 			{
 				case E_BORDERDATE_TYPE.CREATE:
-					now		= FileInfoOBJ.CreateTime;
+					fileDate		= FileInfoOBJ.CreateTime;
 					break;
 				case E_BORDERDATE_TYPE.ACCESS:
-					now		= FileInfoOBJ.AccessTime;
+					fileDate		= FileInfoOBJ.AccessTime;
 					break;
 				case E_BORDERDATE_TYPE.WRITE:
-					now		= FileInfoOBJ.WriteTime;
+					fileDate		= FileInfoOBJ.WriteTime;
 					break;
 				default:
 					break;
@@ -684,7 +684,7 @@ namespace evteLix
 
 			// Both dates are reduced to yyyyMMdd integers, so the time of day is ignored and only
 			// the calendar day is compared.
-			int nfiledate	= Convert.ToInt32(now.ToString("yyyyMMdd"));
+			int nfiledate	= Convert.ToInt32(fileDate.ToString("yyyyMMdd"));
 			int nBorderDate	= Convert.ToInt32(BorderDate.ToString("yyyyMMdd"));
 			
 			// A file dated on the border day gives equal integers: UPPER rejects it (strictly
