@@ -312,7 +312,7 @@ namespace emFE_api_Server
                 }
 
                 // パラメータセット
-                int nToday = (nowDate - boundaryDate).Days;
+                int daysSinceBoundary = (nowDate - boundaryDate).Days;
                 emFE_api_InterfaceObj.CConfig config = new emFE_api_InterfaceObj.CConfig();
                 emFE_api_Config.CConfigAccess.CS_GetConfig(ref config);
                 config.Configs[(int)id].FileType = fileType;
@@ -322,27 +322,27 @@ namespace emFE_api_Server
                     // three days ago, an Out type stores PastVal 4 and an In type stores PastVal
                     // 3. DateCondition records which file date the age is measured against.
                     case emFE_api_InterfaceObj.CConfig.E_FileType.NotAccess:           // 最終アクセス日(条件以外)
-                        config.Configs[(int)id].PastVal = nToday + 1;
+                        config.Configs[(int)id].PastVal = daysSinceBoundary + 1;
                         config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Access;
                         break;
                     case emFE_api_InterfaceObj.CConfig.E_FileType.Access:            // 最終アクセス日(条件以内)
-                        config.Configs[(int)id].PastVal = nToday + 0;
+                        config.Configs[(int)id].PastVal = daysSinceBoundary + 0;
                         config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Access;
                         break;
                     case emFE_api_InterfaceObj.CConfig.E_FileType.NotUpdate:              // 更新日(条件以外)
-                        config.Configs[(int)id].PastVal = nToday + 1;
+                        config.Configs[(int)id].PastVal = daysSinceBoundary + 1;
                         config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Update;
                         break;
                     case emFE_api_InterfaceObj.CConfig.E_FileType.Update:               // 更新日(条件以内)
-                        config.Configs[(int)id].PastVal = nToday + 0;
+                        config.Configs[(int)id].PastVal = daysSinceBoundary + 0;
                         config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Update;
                         break;
                     case emFE_api_InterfaceObj.CConfig.E_FileType.NotCreate:              // 作成日(条件以外)
-                        config.Configs[(int)id].PastVal = nToday + 1;
+                        config.Configs[(int)id].PastVal = daysSinceBoundary + 1;
                         config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Create;
                         break;
                     case emFE_api_InterfaceObj.CConfig.E_FileType.Create:               // 作成日(条件以内)
-                        config.Configs[(int)id].PastVal = nToday + 0;
+                        config.Configs[(int)id].PastVal = daysSinceBoundary + 0;
                         config.Configs[(int)id].DateCondition = emFE_api_InterfaceObj.CConfig.E_DateCondition.Create;
                         break;
                 }
@@ -1232,8 +1232,8 @@ namespace emFE_api_Server
             }
             Boolean existsLastAnalyze = config.Results[(int)id].IsLastAbalisys;
  
-            String strSimulationReportFileName = "";
-            String fullReportDir = "";
+            String strAnalysisTargetFilePath = "";
+            String strAnalysisDestFilePath = "";
             // The output folder is created up front. Failures here are not caught, so they reach
             // the caller as exceptions.
             if (!Directory.Exists(outputReportPath))
@@ -1373,7 +1373,7 @@ namespace emFE_api_Server
             String simulationReportFilePath = null;
             // The second argument is true when no usable earlier analysis exists, which is the
             // negation of CS_IsAlreadyAnalyzed.
-            iRet = obj.ExecFileSimuration(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, out fullReportDir, out strSimulationReportFileName, out simulationReportFilePath);
+            iRet = obj.ExecFileSimuration(analyzeReportFolder, !CS_IsAlreadyAnalyzed(id, config), date, out strAnalysisDestFilePath, out strAnalysisTargetFilePath, out simulationReportFilePath);
 
             // Logout runs before the result is checked, so the share connection is released
             // whether the simulation succeeded or failed.
@@ -1868,14 +1868,14 @@ namespace emFE_api_Server
             emFE_com_Trace.CTrace trace = new emFE_com_Trace.CTrace(m_className, "CS_MoveReportFile");
             // The target folder is outputPath\<type>_<yyyyMMdd>, one folder per report type and
             // date. Files of the same type and date share that folder.
-            string backupFullFileName = outputPath + "\\" + reportTypeName + "_" + folderDate.ToString("yyyyMMdd");
+            string reportFolderPath = outputPath + "\\" + reportTypeName + "_" + folderDate.ToString("yyyyMMdd");
             try
             {
                 // Each exception type maps to its own return code, so callers can tell a path that
                 // is too long, a missing parent, an I/O failure and a permission failure apart.
-                if (!Directory.Exists(backupFullFileName))
+                if (!Directory.Exists(reportFolderPath))
                 {
-                    Directory.CreateDirectory(backupFullFileName);
+                    Directory.CreateDirectory(reportFolderPath);
                 }
             }
             catch (PathTooLongException ex)
@@ -1906,12 +1906,12 @@ namespace emFE_api_Server
             }
 
             //フォルダが違うときだけレポートファイルを移動する。
-            if (!workFolder.Equals(backupFullFileName))
+            if (!workFolder.Equals(reportFolderPath))
             {
                 FileInfo fi = new FileInfo(fileName);
                 // The file keeps its original extension, and its name becomes
                 // <reportName>_<yyyyMMdd><ext>.
-                string toFileName = backupFullFileName + "\\" + reportName + "_" + folderDate.ToString("yyyyMMdd") + fi.Extension;
+                string toFileName = reportFolderPath + "\\" + reportName + "_" + folderDate.ToString("yyyyMMdd") + fi.Extension;
                 try
                 {
                     // An existing file of the same name is deleted first, because File.Move and
