@@ -242,7 +242,7 @@ namespace dalbeRel
 				//退避してあった分析用データベースは削除する。
 				backupConfig = null;
 				DeleteAnalyzeDatabaseBackup(config);
-				DateTime movedIime = DateTime.Now;
+				DateTime movedTime = DateTime.Now;
 				//ロックを掛ける。
 				lock (CConfigAccess.m_lockObj)
 				{
@@ -277,7 +277,7 @@ namespace dalbeRel
 						}
 					}
 					config.Results[(int)Id].LastMoveStart = proceTime;
-					config.Results[(int)Id].LastMoveEnd = movedIime;
+					config.Results[(int)Id].LastMoveEnd = movedTime;
 					config.Results[(int)Id].IsLastMove = true;
 					config.Results[(int)Id].LastMoveReportFileName = moveReportFileName;
 					config.Results[(int)Id].LastCompMoveReportFileName = moveCompReportFileName;
@@ -307,7 +307,7 @@ namespace dalbeRel
 				// The mail always reports a file count of 0.
 				mail.MoveFileCount = 0;
 				mail.StartTime = proceTime;
-				mail.EndTime = movedIime;
+				mail.EndTime = movedTime;
 				mail.SendMailComplete();
 			}
 			catch (Exception exp)

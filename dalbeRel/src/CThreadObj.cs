@@ -77,7 +77,7 @@ namespace dalbeRel
 		/// <summary>
 		/// 機能区分
 		/// </summary>
-		private E_FunctionType m_funtionType;
+		private E_FunctionType m_functionType;
 		/// <summary>
 		/// 保管元情報
 		/// </summary>
@@ -223,8 +223,8 @@ namespace dalbeRel
 		/// </summary>
 		public E_FunctionType FunctionType
 		{
-			get { return m_funtionType; }
-			set { m_funtionType = value; }
+			get { return m_functionType; }
+			set { m_functionType = value; }
 		}
 		/// <summary>
 		/// 保管元のフォルダパスのプロパティ

@@ -2268,10 +2268,10 @@ namespace evteLix
                         if( shareInfo.shi2_type == CFileNaitiveMethod.STYPE_DISKTREE &&
                             shareInfo.shi2_path.Length <=strLocalName.Length &&
                             shareInfo.shi2_path.ToUpper().CompareTo( strLocalName.Substring( 0 , shareInfo.shi2_path.Length ).ToUpper() ) == 0 ){
-                            string strNetworkptah = "\\\\";
-                            strNetworkptah += SystemInformation.ComputerName;
-                            strNetworkptah += "\\";
-                            strNetworkptah += shareInfo.shi2_netname;
+                            string strNetworkPath = "\\\\";
+                            strNetworkPath += SystemInformation.ComputerName;
+                            strNetworkPath += "\\";
+                            strNetworkPath += shareInfo.shi2_netname;
 
                             // 共有パスより下位のフォルダの場合
                             if( shareInfo.shi2_path.Length < strLocalName.Length ){
@@ -2280,12 +2280,12 @@ namespace evteLix
                                 // 差分が最も短いものを対象
                                 if( strResultRemainPath.Length == 0 || strSubfPath.Length < strResultRemainPath.Length )
                                 {
-                                    strResultName = strNetworkptah ;
+                                    strResultName = strNetworkPath ;
                                     strResultRemainPath = strSubfPath;
                                 }
                             }
                             else{
-                                strUnivName = strNetworkptah;
+                                strUnivName = strNetworkPath;
                                 return 0;
                             }
                         }
