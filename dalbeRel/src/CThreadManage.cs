@@ -121,21 +121,21 @@ namespace dalbeRel
                     return;
                 }
 
-                bool flgChk;                
+                bool passDone;                
                 CThreadObj thread;
-                flgChk = false;
+                passDone = false;
                 // Only the head of the queue is ever started, so jobs run one at a time in arrival
                 // order. Finished or aborted heads are dropped and the next entry is examined in
                 // the same pass; a running or just-started head ends the pass.
-                while (!flgChk)
+                while (!passDone)
                 {
                     if (m_CS_Queue.Count == 0)
                     {
-                        flgChk = true;
+                        passDone = true;
                         break;
                     }
 
-                    thread = (CThreadObj)m_CS_Queue.Peek();
+                    thread = m_CS_Queue.Peek();
 
                     lock (thread)
                     {
@@ -153,7 +153,7 @@ namespace dalbeRel
                             // Analyze jobs, which keep running without a licence.
                             if (!CLicense.CS_IsValidLicense())
                             {
-                                if (thread.FunctionType != E_FunctionType.Analyze) //220512 FT #271 分析キャッシュのピープルはライセンス切れでも止まらないように
+                                if (thread.FunctionType != E_FunctionType.Analyze) //分析キャッシュのピープルはライセンス切れでも止まらないように
                                 {
                                     thread.StopForce();
                                 }
@@ -164,7 +164,7 @@ namespace dalbeRel
                             {
                                 thread.StopForce();
                             }
-                            flgChk = true;
+                            passDone = true;
 
                         }
                         else if (thread.Status == CThreadObj.E_Status.Wait)
@@ -174,7 +174,7 @@ namespace dalbeRel
                             // Aborted without being started and is dropped on a later pass.
                             if (!CLicense.CS_IsValidLicense())
                             {
-                                if (thread.FunctionType != E_FunctionType.Analyze) //220512 FT #271 分析キャッシュのピープルはライセンス切れでも止まらないように
+                                if (thread.FunctionType != E_FunctionType.Analyze) //分析キャッシュのピープルはライセンス切れでも止まらないように
                                 {
                                     thread.Status = CThreadObj.E_Status.Aborted;
                                 }
@@ -193,7 +193,7 @@ namespace dalbeRel
                                 && (thread.EndTime < System.DateTime.Now))
                                 {
                                     thread.Status = CThreadObj.E_Status.Aborted;
-                                    flgChk = true;
+                                    passDone = true;
                                     continue;
                                 }
                                 else
@@ -208,7 +208,7 @@ namespace dalbeRel
                                 thread.Status = CThreadObj.E_Status.Running;
                                 thread.CreateThread();                            
                             }
-                            flgChk = true;
+                            passDone = true;
 
                         }
                     }
@@ -271,7 +271,7 @@ namespace dalbeRel
                 }
             }
 
-            return new KeyValuePair<E_SettingsID, E_ServerStatus>(0, E_ServerStatus.None);
+            return new KeyValuePair<E_SettingsID, E_ServerStatus>(E_SettingsID.None, E_ServerStatus.None);
         }
 
         /// <summary>
