@@ -219,7 +219,7 @@ namespace dalbeRel
                 // set when the scan returns.
                 if (MyThread.ThreadState == ThreadState.Running || MyThread.ThreadState == ThreadState.WaitSleepJoin)
                 {
-                    FileOperationObj.StopFlag = 1;
+                    FileOperationObj.StopFlag = (int)CFileOptData.E_PROCESS_FLAG.STOP;
                     return;
                 }
             }

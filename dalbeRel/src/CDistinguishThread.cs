@@ -340,7 +340,7 @@ namespace dalbeRel
 					case System.Threading.ThreadState.WaitSleepJoin:
 						// StopFlag 1 asks ExecFileMove to stop, and it then returns -100. Any
 						// other thread state leaves the request unsent.
-						FileOperationObj.StopFlag = 1;
+						FileOperationObj.StopFlag = (int)CFileOptData.E_PROCESS_FLAG.STOP;
 						break;
 					default:
 						break;

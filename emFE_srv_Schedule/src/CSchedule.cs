@@ -112,19 +112,19 @@ namespace emFE_srv_Schedule
                     throw new NotFiniteNumberException();
                 }
                 // 各設定の配置転換時刻をセットする
-                for (int id = 1; id < 2; id++)
+                for (int id = (int)emFE_api_InterfaceObj.E_SettingsID.Settings1; id < (int)emFE_api_InterfaceObj.E_SettingsID.SettingsMax; id++)
                 {
                     // Entry layout is (id - 1) * 3 for Move, +1 for Analysis and +2 for
                     // SpecifiedStop; for id 1 that is indices 0, 1 and 2. The loop covers only id
                     // 1.
-                    m_schedule[((int)id - 1) * 3].StartDateTime = tmpConf.Configs[id].NextMove;
+                    m_schedule[(id - 1) * 3].StartDateTime = tmpConf.Configs[id].NextMove;
                     // An end time is taken only for a SpecifiedDate schedule whose end is later
                     // than its start; otherwise it stays DateTime(0).
                     if (tmpConf.Configs[id].ScheduleType == emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifyDate && tmpConf.Configs[id].SpecifiedEndDateTime > tmpConf.Configs[id].SpecifiedStartDateTime)
                     {
-                        m_schedule[((int)id - 1) * 3].EndDateTime = tmpConf.Configs[id].SpecifiedEndDateTime;
+                        m_schedule[(id - 1) * 3].EndDateTime = tmpConf.Configs[id].SpecifiedEndDateTime;
                     }
-                    m_schedule[((int)id - 1) * 3 + 1].StartDateTime = tmpConf.Configs[id].NextAnalisys;
+                    m_schedule[(id - 1) * 3 + 1].StartDateTime = tmpConf.Configs[id].NextAnalisys;
                 }
                 // スレッドマネージャオブジェクトを格納する
                 m_threadManager = threadObj;
@@ -157,7 +157,7 @@ namespace emFE_srv_Schedule
                     // 各設定の配置転換・解析について3つのスケジュールを作成する
                     // 1つ：設定ID　1つ：スケジュール種別(配置転換、解析)　1つ：開始、終了の切替
                     // 配列に入れる順番に注意
-                    for (int id = 1; id < 2; id++)
+                    for (int id = (int)emFE_api_InterfaceObj.E_SettingsID.Settings1; id < (int)emFE_api_InterfaceObj.E_SettingsID.SettingsMax; id++)
                     {
                         // 配置転換開始
                         m_schedule.Add(new CScheduleElm((emFE_api_InterfaceObj.E_SettingsID)id, dalbeRel.E_FunctionType.Distinguish, new DateTime(0)));
@@ -250,7 +250,7 @@ namespace emFE_srv_Schedule
                                 // 周期動作の場合
                                 if (tmpConf.Configs[(int)elem.SettingsId].ScheduleType == emFE_api_InterfaceObj.CConfig.E_ScheduleType.Always && elem.ScheduleType == dalbeRel.E_FunctionType.Distinguish)
                                 {
-                                    m_threadManager.AddQueue((emFE_api_InterfaceObj.E_SettingsID)elem.SettingsId, tmpConf.Configs[(int)elem.SettingsId], elem.ScheduleType, dalbeRel.CThreadObj.E_ArrangeType.None, dalbeRel.E_ExecuteType.Schedule);
+                                    m_threadManager.AddQueue(elem.SettingsId, tmpConf.Configs[(int)elem.SettingsId], elem.ScheduleType, dalbeRel.CThreadObj.E_ArrangeType.None, dalbeRel.E_ExecuteType.Schedule);
                                 }
                             }
                         }
@@ -270,7 +270,7 @@ namespace emFE_srv_Schedule
                                 return;
                             }
                             // スレッドキュー設定
-                            m_threadManager.AddQueue((emFE_api_InterfaceObj.E_SettingsID)elem.SettingsId, tmpConf.Configs[(int)elem.SettingsId], elem.ScheduleType, dalbeRel.CThreadObj.E_ArrangeType.None, dalbeRel.E_ExecuteType.Schedule);
+                            m_threadManager.AddQueue(elem.SettingsId, tmpConf.Configs[(int)elem.SettingsId], elem.ScheduleType, dalbeRel.CThreadObj.E_ArrangeType.None, dalbeRel.E_ExecuteType.Schedule);
 
                             // 配置転換の場合
                             if (elem.ScheduleType == dalbeRel.E_FunctionType.Distinguish)
@@ -495,7 +495,7 @@ namespace emFE_srv_Schedule
             //  配置転換・解析時刻算出
             //  スケジュールに時刻セット
             //  スケジュールフラグの設定
-            for (int id = 1; id < 2; id++)
+            for (int id = (int)emFE_api_InterfaceObj.E_SettingsID.Settings1; id < (int)emFE_api_InterfaceObj.E_SettingsID.SettingsMax; id++)
             {
                 // This writes the computed times and flags into the caller's config object, which
                 // is then merged and saved.
@@ -512,12 +512,12 @@ namespace emFE_srv_Schedule
                     tmpElm.NextAnalisys = new DateTime(0);
                     tmpElm.IsAnalysisScheduled = false;
                     tmpElm.IsMoveScheduled = false;
-                    m_schedule[((int)id - 1) * 3].StartDateTime = new DateTime(0);
-                    m_schedule[((int)id - 1) * 3 + 1].StartDateTime = new DateTime(0);
-                    m_schedule[((int)id - 1) * 3 + 2].StartDateTime = new DateTime(0);
-                    m_schedule[((int)id - 1) * 3].EndDateTime = new DateTime(0);
-                    m_schedule[((int)id - 1) * 3 + 1].EndDateTime = new DateTime(0);
-                    m_schedule[((int)id - 1) * 3 + 2].EndDateTime = new DateTime(0);
+                    m_schedule[(id - 1) * 3].StartDateTime = new DateTime(0);
+                    m_schedule[(id - 1) * 3 + 1].StartDateTime = new DateTime(0);
+                    m_schedule[(id - 1) * 3 + 2].StartDateTime = new DateTime(0);
+                    m_schedule[(id - 1) * 3].EndDateTime = new DateTime(0);
+                    m_schedule[(id - 1) * 3 + 1].EndDateTime = new DateTime(0);
+                    m_schedule[(id - 1) * 3 + 2].EndDateTime = new DateTime(0);
                 }
                 else
                 {
@@ -531,15 +531,15 @@ namespace emFE_srv_Schedule
                     {
                         tmpElm.IsMoveScheduled = true;
                     }
-                    m_schedule[((int)id - 1) * 3].StartDateTime = tmpElm.NextMove;
-                    m_schedule[((int)id - 1) * 3].EndDateTime = new DateTime(0);
+                    m_schedule[(id - 1) * 3].StartDateTime = tmpElm.NextMove;
+                    m_schedule[(id - 1) * 3].EndDateTime = new DateTime(0);
                     if (tmpElm.ScheduleType == emFE_api_InterfaceObj.CConfig.E_ScheduleType.SpecifyDate && tmpElm.SpecifiedEndDateTime > tmpElm.SpecifiedStartDateTime)
                     {
-                        m_schedule[((int)id - 1) * 3].EndDateTime = tmpElm.SpecifiedEndDateTime;
+                        m_schedule[(id - 1) * 3].EndDateTime = tmpElm.SpecifiedEndDateTime;
                     }
                     // 解析
                     tmpElm.NextAnalisys = GetNextAnalisys(tmpElm);
-                    m_schedule[((int)id - 1) * 3 + 1].StartDateTime = tmpElm.NextAnalisys;
+                    m_schedule[(id - 1) * 3 + 1].StartDateTime = tmpElm.NextAnalisys;
                     if (tmpElm.NextAnalisys == new DateTime(0))
                     {
                         tmpElm.IsAnalysisScheduled = false;
@@ -550,7 +550,7 @@ namespace emFE_srv_Schedule
                     }
                     // The SpecifiedStop entry is always reset here; the end time is carried on the
                     // Move entry instead.
-                    m_schedule[((int)id - 1) * 3 + 2].StartDateTime = new DateTime(0);
+                    m_schedule[(id - 1) * 3 + 2].StartDateTime = new DateTime(0);
                 }
             }
             // ロックしつつ、解析スレッドおよび、UIプロセスからのアクセスを止める

@@ -1661,7 +1661,7 @@ namespace evteLix
                 }
                 // Adds this file's bytes to the running total for that date and extension. The
                 // value must stay a boxed UInt64, or the cast will fail on the next file.
-                SortedOBJ[(String)FileInfoOBJ.Ext]=(UInt64)SortedOBJ[FileInfoOBJ.Ext]+FileInfoOBJ.FileSize;
+                SortedOBJ[FileInfoOBJ.Ext]=(UInt64)SortedOBJ[FileInfoOBJ.Ext]+FileInfoOBJ.FileSize;
             }
         }
         /// <summary>
@@ -1688,7 +1688,7 @@ namespace evteLix
                 m_SimulationReportWriteOBJ.Write("作成日,");
                 break;
             }
-            m_SimulationReportWriteOBJ.WriteLine(String.Format("{0}～{1}",(String)m_strSimurationMinDate,(String)m_strSimurationMaxDate));
+            m_SimulationReportWriteOBJ.WriteLine(String.Format("{0}～{1}",m_strSimurationMinDate,m_strSimurationMaxDate));
             double fData = m_SimurationData.nDestTotalFileSize / 1048576.0;          // MByte単位
             m_SimulationReportWriteOBJ.WriteLine(String.Format("移動対象ファイル,{0},{1:f3}MB",m_SimurationData.nDestTotalFileNum,fData));
             fData = m_SimurationData.nNoDestTotalFileSize / 1048576.0;          // MByte単位

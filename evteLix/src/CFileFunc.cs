@@ -589,12 +589,12 @@ namespace evteLix
                                     // The streams are closed in reverse order of opening. The
                                     // handle references are released only after both streams are
                                     // disposed.
-                                    if (fsDest != null) ((IDisposable)fsDest).Dispose();
+                                    if (fsDest != null) fsDest.Dispose();
                                 }
                             }
                             finally
                             {
-                                if (fsSource != null) ((IDisposable)fsSource).Dispose();
+                                if (fsSource != null) fsSource.Dispose();
                             }
                         }
                         finally
