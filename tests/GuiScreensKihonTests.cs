@@ -224,6 +224,16 @@ public class GuiScreensKihonTests
         };
         Click(sub, "hokan_ninsyo_Click");
         F.Log(Said());
+        // OK with the confirmation declined, then Cancel: the held credentials stay
+        F.OnDialog = f =>
+        {
+            F.Reply = DialogResult.Cancel;
+            Click(f, "button_ok_Click");
+            F.Reply = DialogResult.OK;
+            Click(f, "button2_Click");
+            return true;
+        };
+        Click(sub, "hokan_ninsyo_Click");
         Click(idou, "button_save_Click");
         CConfig.CConfigElement e = Stored().Configs[1];
         F.Log(e.ServUsrName + "/" + e.ServPassword + "/" + e.ServDomain);

@@ -60,14 +60,13 @@ namespace emFE_gui_MainWindow
         // OKボタン処理
         private void button_ok_Click(object sender, EventArgs e)
         {
-            this.m_IsCheckOK = true;
-
             DialogResult result = MessageBox.Show(CMessage.CS_GetMessage(2102), Properties.Resources.dlg_exp_bar_kakunin, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
 
             if (result == DialogResult.OK)
             {
                 // Values are copied only when the confirmation answer is OK. On Cancel the dialog
                 // stays open for more edits.
+                this.m_IsCheckOK = true;
                 this.m_UserID = this.textBox_UserId.Text;
                 this.m_Password = this.textBox_Pasword.Text;
                 this.m_Domain = this.textBox_Domain.Text;
